@@ -216,7 +216,7 @@ public class MainMenu : MenuBase
 	/// <summary>
 	/// Destroys all instances - Destroys everything - yes
 	/// </summary>
-	private void DestroyAllInstances()
+	public void DestroyAllInstances()
 	{
 		DataManager.Destroy();
 		CustomTime.Destroy();
