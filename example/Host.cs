@@ -4,14 +4,10 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>
-/// What a player does with the device, as typed commands.
-/// </summary>
+/// <summary>What a player does with the device, as typed commands.</summary>
 public static class Host
 {
-	/// <summary>
-	/// Carries out one command: click NAME, type NAME TEXT, back, frames N or show.
-	/// </summary>
+	/// <summary>Carries out one command: click NAME, type NAME TEXT, back, frames N or show.</summary>
 	public static void Command(string line)
 	{
 		string[] parts = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
@@ -43,9 +39,7 @@ public static class Host
 		}
 	}
 
-	/// <summary>
-	/// Taps the active, enabled button of that name.
-	/// </summary>
+	/// <summary>Taps the active, enabled button of that name.</summary>
 	public static bool Click(string name)
 	{
 		tk2dUIItem item = Find<tk2dUIItem>(name);
@@ -54,13 +48,22 @@ public static class Host
 			Console.WriteLine("No active button " + name);
 			return false;
 		}
+		Transform parent = item.transform;
+		while (parent != null && parent.GetComponent<PopupGenericMenu>() == null)
+		{
+			parent = parent.parent;
+		}
+		// An open popup covers the screen and takes every tap.
+		if (UnityEngine.Object.FindObjectOfType<PopupGenericMenu>() != null && parent == null)
+		{
+			Console.WriteLine("Button " + name + " is behind the open popup");
+			return false;
+		}
 		item.SimulateClick();
 		return true;
 	}
 
-	/// <summary>
-	/// Types the text into the active input of that name, each character through its validator.
-	/// </summary>
+	/// <summary>Types the text into the active input of that name, each character through its validator.</summary>
 	public static bool Type(string name, string text)
 	{
 		InputField field = Find<InputField>(name);
@@ -80,9 +83,7 @@ public static class Host
 		return true;
 	}
 
-	/// <summary>
-	/// The component T on the active object of that name, else null.
-	/// </summary>
+	/// <summary>The component T on the active object of that name, else null.</summary>
 	public static T Find<T>(string name) where T : Component
 	{
 		foreach (GameObject gameObject in Engine.AllObjects)
@@ -96,9 +97,7 @@ public static class Host
 		return null;
 	}
 
-	/// <summary>
-	/// The active objects with their texts, sprites and buttons, and the menu state.
-	/// </summary>
+	/// <summary>The active objects with their texts, sprites and buttons, and the menu state.</summary>
 	public static string Show()
 	{
 		StringBuilder text = new StringBuilder();
@@ -117,9 +116,7 @@ public static class Host
 		return text.ToString();
 	}
 
-	/// <summary>
-	/// One active object and its active children.
-	/// </summary>
+	/// <summary>One active object and its active children.</summary>
 	private static void Show(GameObject gameObject, int depth, StringBuilder text)
 	{
 		if (!gameObject.activeSelf)
@@ -163,9 +160,7 @@ public static class Host
 		}
 	}
 
-	/// <summary>
-	/// The children of an object, in creation order.
-	/// </summary>
+	/// <summary>The children of an object, in creation order.</summary>
 	private static System.Collections.Generic.List<GameObject> Children(GameObject parent)
 	{
 		System.Collections.Generic.List<GameObject> children = new System.Collections.Generic.List<GameObject>();

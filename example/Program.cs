@@ -4,14 +4,10 @@ using System;
 using System.Text;
 using UnityEngine;
 
-/// <summary>
-/// Starts the game and reads the typed commands.
-/// </summary>
+/// <summary>Starts the game and reads the typed commands.</summary>
 public static class Program
 {
-	/// <summary>
-	/// Runs until quit, Application.Quit or the end of the input.
-	/// </summary>
+	/// <summary>Runs until quit, Application.Quit or the end of the input.</summary>
 	public static int Main()
 	{
 		Console.InputEncoding = Encoding.UTF8;

@@ -5,23 +5,17 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
-/// <summary>
-/// Builds the game's two scenes.
-/// </summary>
+/// <summary>Builds the game's two scenes.</summary>
 public static class Scenes
 {
-	/// <summary>
-	/// Registers the Title and Game builders with the engine.
-	/// </summary>
+	/// <summary>Registers the Title and Game builders with the engine.</summary>
 	public static void Register()
 	{
 		Engine.RegisterScene("Title", BuildTitle);
 		Engine.RegisterScene("Game", BuildGame);
 	}
 
-	/// <summary>
-	/// The title screen: start-up objects, profile slots, name input, licence check, loading screen.
-	/// </summary>
+	/// <summary>The title screen: start-up objects, profile slots, name input, licence check, loading screen.</summary>
 	private static void BuildTitle()
 	{
 		GameObject root = Make("AppRoot", null);
@@ -72,12 +66,9 @@ public static class Scenes
 		Field<UnityEvent>(languageEvent, "onSystemLanguageNotSupported").AddListener(() => menu.SendMessage("LanguageNotSupportedNotification"));
 	}
 
-	/// <summary>
-	/// The city map with its markers, the map's HUD and the game's menus.
-	/// </summary>
+	/// <summary>The city map with its markers, the map's HUD and the game's menus.</summary>
 	private static void BuildGame()
 	{
-		MenuManagerMain manager = Make("MenuManager", null).AddComponent<MenuManagerMain>();
 		MapController controller = Make("Map", null).AddComponent<MapController>();
 		MapMenu map = controller.GetComponent<MapMenu>();
 		map.cities = new MapCity[CityData.CITIES.Count];
@@ -90,6 +81,7 @@ public static class Scenes
 		zoom.buttonZoomIn = Button("ZoomIn", zoom.gameObject, "Button.ZoomIn");
 		zoom.buttonZoomOut = Button("ZoomOut", zoom.gameObject, "Button.ZoomOut");
 		tk2dUIItem drive = Button("Drive", null, "Button.Drive");
+		MenuManagerMain manager = Make("MenuManager", null).AddComponent<MenuManagerMain>();
 
 		MenuGame game = Menu<MenuGame>("MenuGame", MenuManager.MenuState.MENU_GAME, drive);
 		game.mainMenuButton = Button("MainMenuButton", game.gameObject, "Menu.Game.MainMenu");
@@ -167,9 +159,7 @@ public static class Scenes
 		manager.menus = new MenuBase[] { game, main, settings, company, introduction, city, popup };
 	}
 
-	/// <summary>
-	/// A city marker with its bubble, labels, states and pin.
-	/// </summary>
+	/// <summary>A city marker with its bubble, labels, states and pin.</summary>
 	private static MapCity City(GameObject map, CityData data)
 	{
 		MapCity city = Make("City" + data.ID, map).AddComponent<MapCity>();
@@ -190,9 +180,7 @@ public static class Scenes
 		return city;
 	}
 
-	/// <summary>
-	/// An inactive menu in the given state.
-	/// </summary>
+	/// <summary>An inactive menu in the given state.</summary>
 	private static T Menu<T>(string name, MenuManager.MenuState state, tk2dUIItem drive) where T : MenuBase
 	{
 		T menu = Make(name, null, false).AddComponent<T>();
@@ -201,9 +189,7 @@ public static class Scenes
 		return menu;
 	}
 
-	/// <summary>
-	/// An inactive generic popup with its texts and three buttons, named after the popup.
-	/// </summary>
+	/// <summary>An inactive generic popup with its texts and three buttons, named after the popup.</summary>
 	private static PopupGenericMenu Popup(string name, GameObject parent)
 	{
 		PopupGenericMenu popup = Make(name, parent, false).AddComponent<PopupGenericMenu>();
@@ -219,9 +205,7 @@ public static class Scenes
 		return popup;
 	}
 
-	/// <summary>
-	/// A profile slot or delete button that sends its click to the title menu.
-	/// </summary>
+	/// <summary>A profile slot or delete button that sends its click to the title menu.</summary>
 	private static ProfileID Slot(string name, GameObject menu, int number, string method, string localeId)
 	{
 		tk2dUIItem button = Message(Button(name, menu, localeId), menu, method);
@@ -231,9 +215,7 @@ public static class Scenes
 		return id;
 	}
 
-	/// <summary>
-	/// A settings option: a button whose sprite marks the choice.
-	/// </summary>
+	/// <summary>A settings option: a button whose sprite marks the choice.</summary>
 	private static tk2dUIItem Option(string name, GameObject parent, string localeId)
 	{
 		tk2dUIItem button = Button(name, parent, localeId);
@@ -241,9 +223,7 @@ public static class Scenes
 		return button;
 	}
 
-	/// <summary>
-	/// A button with a label child, localized when a key is given.
-	/// </summary>
+	/// <summary>A button with a label child, localized when a key is given.</summary>
 	private static tk2dUIItem Button(string name, GameObject parent, string localeId)
 	{
 		tk2dUIItem button = Make(name, parent).AddComponent<tk2dUIItem>();
@@ -251,9 +231,7 @@ public static class Scenes
 		return button;
 	}
 
-	/// <summary>
-	/// Points a button's click message at a method of the target.
-	/// </summary>
+	/// <summary>Points a button's click message at a method of the target.</summary>
 	private static tk2dUIItem Message(tk2dUIItem button, GameObject target, string method)
 	{
 		button.sendMessageTarget = target;
@@ -261,9 +239,7 @@ public static class Scenes
 		return button;
 	}
 
-	/// <summary>
-	/// A text mesh that takes the font of the language, localized when a key is given.
-	/// </summary>
+	/// <summary>A text mesh that takes the font of the language, localized when a key is given.</summary>
 	private static tk2dTextMesh Label(string name, GameObject parent, string localeId, string text = "", bool replace = false)
 	{
 		GameObject gameObject = Make(name, parent);
@@ -280,9 +256,7 @@ public static class Scenes
 		return mesh;
 	}
 
-	/// <summary>
-	/// A font entry with placeholder fonts.
-	/// </summary>
+	/// <summary>A font entry with placeholder fonts.</summary>
 	private static FontSwitcher.FontEntry Font(string language, string name, float scale)
 	{
 		FontSwitcher.FontEntry entry = new FontSwitcher.FontEntry();
@@ -293,9 +267,7 @@ public static class Scenes
 		return entry;
 	}
 
-	/// <summary>
-	/// A new object under the parent.
-	/// </summary>
+	/// <summary>A new object under the parent.</summary>
 	private static GameObject Make(string name, GameObject parent, bool active = true)
 	{
 		GameObject gameObject = new GameObject(name);
@@ -307,9 +279,7 @@ public static class Scenes
 		return gameObject;
 	}
 
-	/// <summary>
-	/// A private serialized field, read as the scene file would set it.
-	/// </summary>
+	/// <summary>A private serialized field, read as the scene file would set it.</summary>
 	private static T Field<T>(object target, string name)
 	{
 		return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);

@@ -143,16 +143,10 @@ public class DataManager
 	/// <param name="slot">The slot.</param>
 	public void ResetSavegame(int slot)
 	{
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "name"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "companyName"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "money"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "tutorialState"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "headquarter"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "unlockedCities"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "currentCity"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "firstIAP"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "secondIAP"));
-		PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, "dateCreated"));
+		foreach (string field in new string[] { "name", "companyName", "money", "tutorialState", "headquarter", "unlockedCities", "currentCity", "firstIAP", "secondIAP", "dateCreated" })
+		{
+			PlayerPrefs.DeleteKey(DataManager.ProfileKey(slot, field));
+		}
 		PlayerPrefs.Save();
 		Debug.Log("DataManager::ResetSavegame() -> slot " + slot);
 	}

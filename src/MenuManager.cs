@@ -114,7 +114,7 @@ public class MenuManager : MonoBehaviour
 	/// </summary>
 	/// <param name="state">The state to open.</param>
 	/// <param name="closeOthers">If set to <c>true</c> every open menu is closed first.</param>
-	public void OpenMenu(MenuState state, bool closeOthers)
+	public virtual void OpenMenu(MenuState state, bool closeOthers)
 	{
 		if (closeOthers)
 		{

@@ -55,4 +55,19 @@ public class MenuManagerMain : MenuManager
 			this.OpenMenu(MenuManager.MenuState.MENU_GAME, true);
 		}
 	}
+
+	/// <summary>
+	/// Opens a menu state. Choosing a headquarter has no menu of its own here: entering it shows
+	/// the markers of the tutorial state again, as after the back key from the company menu.
+	/// </summary>
+	/// <param name="state">The state to open.</param>
+	/// <param name="closeOthers">Whether the open menus close first.</param>
+	public override void OpenMenu(MenuManager.MenuState state, bool closeOthers)
+	{
+		base.OpenMenu(state, closeOthers);
+		if (state == MenuManager.MenuState.MENU_CHOOSE_HEADQUARTER)
+		{
+			UnityEngine.Object.FindObjectOfType<MapMenu>().UpdateMap();
+		}
+	}
 }

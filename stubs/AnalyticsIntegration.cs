@@ -2,42 +2,22 @@
 // with Debug.Log and sent nowhere. ResolveNiceTime is real.
 using UnityEngine;
 
-/// <summary>
-/// Pushes analytics events and items.
-/// </summary>
+/// <summary>Pushes analytics events and items.</summary>
 public static class AnalyticsIntegration
 {
-	/// <summary>
-	/// Pushes (prints) an event hit.
-	/// </summary>
-	/// <param name="category">The event's category.</param>
-	/// <param name="action">The event's action.</param>
-	/// <param name="label">The event's label.</param>
-	/// <param name="value">The event's value.</param>
+	/// <summary>Pushes (prints) an event hit.</summary>
 	public static void PushEvent(string category, string action, string label, int value)
 	{
 		Debug.Log("[Analytics] Event: category=" + category + ", action=" + action + ", label=" + label + ", value=" + value);
 	}
 
-	/// <summary>
-	/// Pushes (prints) an item hit of a purchase.
-	/// </summary>
-	/// <param name="id">The transaction's ID.</param>
-	/// <param name="name">The item's name.</param>
-	/// <param name="sku">The item's SKU.</param>
-	/// <param name="category">The item's category.</param>
-	/// <param name="price">The item's price.</param>
-	/// <param name="quantity">The quantity bought.</param>
-	/// <param name="currency">The price's currency code.</param>
+	/// <summary>Pushes (prints) an item hit of a purchase.</summary>
 	public static void PushItem(string id, string name, string sku, string category, float price, int quantity, string currency)
 	{
 		Debug.Log("[Analytics] Item: id=" + id + ", name=" + name + ", sku=" + sku + ", category=" + category + ", price=" + price + ", quantity=" + quantity + ", currency=" + currency);
 	}
 
-	/// <summary>
-	/// Gives a short readable span in its largest whole unit, e.g. "45s", "12m", "3h" or "2d".
-	/// </summary>
-	/// <param name="seconds">The span in seconds.</param>
+	/// <summary>Gives a short readable span in its largest whole unit, e.g. "45s", "12m", "3h" or "2d".</summary>
 	/// <returns>The span as text.</returns>
 	public static string ResolveNiceTime(long seconds)
 	{

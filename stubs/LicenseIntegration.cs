@@ -4,64 +4,42 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// Checks the application's licence. The answer is always NOT_LICENSED.
-/// </summary>
+/// <summary>Checks the application's licence. The answer is always NOT_LICENSED.</summary>
 public class LicenseIntegration : MonoBehaviour
 {
-	/// <summary>
-	/// The answers of the licence check.
-	/// </summary>
+	/// <summary>The answers of the licence check.</summary>
 	public enum RespondType
 	{
-		/// <summary>
-		/// No check is running.
-		/// </summary>
+		/// <summary>No check is running.</summary>
 		NONE,
 
-		/// <summary>
-		/// The check waits for the server.
-		/// </summary>
+		/// <summary>The check waits for the server.</summary>
 		QUERY,
 
-		/// <summary>
-		/// The licence is valid. Never answered here.
-		/// </summary>
+		/// <summary>The licence is valid. Never answered here.</summary>
 		LICENSED,
 
-		/// <summary>
-		/// The server did not answer in time. Never answered here.
-		/// </summary>
+		/// <summary>The server did not answer in time. Never answered here.</summary>
 		TIMEOUT,
 
-		/// <summary>
-		/// The licence is refused.
-		/// </summary>
+		/// <summary>The licence is refused.</summary>
 		NOT_LICENSED
 	}
 
-	/// <summary>
-	/// Raised when the server has answered.
-	/// </summary>
+	/// <summary>Raised when the server has answered.</summary>
 	public static event Action OnLicenseAction;
 
-	/// <summary>
-	/// The latest answer of the check.
-	/// </summary>
+	/// <summary>The latest answer of the check.</summary>
 	public RespondType respond;
 
-	/// <summary>
-	/// Prepares a check.
-	/// </summary>
+	/// <summary>Prepares a check.</summary>
 	public void InitCheck()
 	{
 		Debug.Log("LicenseIntegration::InitCheck");
 		this.respond = RespondType.NONE;
 	}
 
-	/// <summary>
-	/// Runs the check. The server's answer is always NOT_LICENSED; OnLicenseAction is raised.
-	/// </summary>
+	/// <summary>Runs the check. The server's answer is always NOT_LICENSED; OnLicenseAction is raised.</summary>
 	public void ActivateCheck()
 	{
 		Debug.Log("LicenseIntegration::ActivateCheck -> query");

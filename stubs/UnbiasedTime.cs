@@ -2,19 +2,13 @@
 // device time). The cheat-proof clock is not rebuilt: Now() is the device clock.
 using System;
 
-/// <summary>
-/// Gives the current time.
-/// </summary>
+/// <summary>Gives the current time.</summary>
 public class UnbiasedTime
 {
-	/// <summary>
-	/// Holds the single instance.
-	/// </summary>
+	/// <summary>Holds the single instance.</summary>
 	private static UnbiasedTime instance;
 
-	/// <summary>
-	/// Gets the single instance, created on first use.
-	/// </summary>
+	/// <summary>Gets the single instance, created on first use.</summary>
 	public static UnbiasedTime Instance
 	{
 		get
@@ -27,9 +21,7 @@ public class UnbiasedTime
 		}
 	}
 
-	/// <summary>
-	/// Gets the current local time of the device clock.
-	/// </summary>
+	/// <summary>Gets the current local time of the device clock.</summary>
 	/// <returns>The device's local time.</returns>
 	public DateTime Now()
 	{

@@ -6,69 +6,43 @@ using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
-/// <summary>
-/// The in-app billing service: products, purchases and their consumption.
-/// </summary>
+/// <summary>The in-app billing service: products, purchases and their consumption.</summary>
 public class AndroidInAppPurchaseManager
 {
-	/// <summary>
-	/// Raised with the result when the billing setup has finished.
-	/// </summary>
+	/// <summary>Raised with the result when the billing setup has finished.</summary>
 	public static Action<BillingResult> ActionBillingSetupFinished = delegate { };
 
-	/// <summary>
-	/// Raised with the result of a purchase.
-	/// </summary>
+	/// <summary>Raised with the result of a purchase.</summary>
 	public static Action<BillingResult> ActionProductPurchased = delegate { };
 
-	/// <summary>
-	/// Raised with the result of a consumption.
-	/// </summary>
+	/// <summary>Raised with the result of a consumption.</summary>
 	public static Action<BillingResult> ActionProductConsumed = delegate { };
 
-	/// <summary>
-	/// Raised with the result when the product details have been retrieved.
-	/// </summary>
+	/// <summary>Raised with the result when the product details have been retrieved.</summary>
 	public static Action<BillingResult> ActionRetrieveProducsFinished = delegate { };
 
-	/// <summary>
-	/// When true, purchases are paid. Only tests set it; nothing in the game or the host does.
-	/// </summary>
+	/// <summary>When true, purchases are paid. Only tests set it; nothing in the game or the host does.</summary>
 	public static bool PayForTests = false;
 
-	/// <summary>
-	/// The billing response code for success.
-	/// </summary>
+	/// <summary>The billing response code for success.</summary>
 	private const int RESPONSE_OK = 0;
 
-	/// <summary>
-	/// The billing response code for a purchase that was not paid (the user did not pay).
-	/// </summary>
+	/// <summary>The billing response code for a purchase that was not paid (the user did not pay).</summary>
 	private const int RESPONSE_NOT_PAID = 1;
 
-	/// <summary>
-	/// The billing response code for consuming a product that is not owned.
-	/// </summary>
+	/// <summary>The billing response code for consuming a product that is not owned.</summary>
 	private const int RESPONSE_NOT_OWNED = 8;
 
-	/// <summary>
-	/// Holds the single instance.
-	/// </summary>
+	/// <summary>Holds the single instance.</summary>
 	private static AndroidInAppPurchaseManager instance;
 
-	/// <summary>
-	/// The SKUs of the added products.
-	/// </summary>
+	/// <summary>The SKUs of the added products.</summary>
 	private List<string> skus = new List<string>();
 
-	/// <summary>
-	/// The retrieved products and the unconsumed purchases.
-	/// </summary>
+	/// <summary>The retrieved products and the unconsumed purchases.</summary>
 	public AndroidInventory inventory = new AndroidInventory();
 
-	/// <summary>
-	/// Gets the single instance, created on first use.
-	/// </summary>
+	/// <summary>Gets the single instance, created on first use.</summary>
 	public static AndroidInAppPurchaseManager Instance
 	{
 		get
@@ -93,15 +67,10 @@ public class AndroidInAppPurchaseManager
 		}
 	}
 
-	/// <summary>
-	/// Gets whether the inventory has been retrieved.
-	/// </summary>
+	/// <summary>Gets whether the inventory has been retrieved.</summary>
 	public bool IsInventoryLoaded { get; private set; }
 
-	/// <summary>
-	/// Adds a product to those whose details are retrieved (once per SKU).
-	/// </summary>
-	/// <param name="sku">The SKU of the product.</param>
+	/// <summary>Adds a product to those whose details are retrieved (once per SKU).</summary>
 	public void AddProduct(string sku)
 	{
 		if (!this.skus.Contains(sku))
@@ -110,10 +79,7 @@ public class AndroidInAppPurchaseManager
 		}
 	}
 
-	/// <summary>
-	/// Sets up billing and raises ActionBillingSetupFinished with success.
-	/// </summary>
-	/// <param name="base64Key">The application's licence key (unused here).</param>
+	/// <summary>Sets up billing and raises ActionBillingSetupFinished with success.</summary>
 	public void LoadStore(string base64Key)
 	{
 		Debug.Log("AndroidInAppPurchaseManager::LoadStore() -> billing set up (stand-in)");
@@ -155,7 +121,6 @@ public class AndroidInAppPurchaseManager
 	/// fails with a message; only with PayForTests set is it recorded in the inventory and
 	/// succeeds.
 	/// </summary>
-	/// <param name="sku">The SKU of the product.</param>
 	public void Purchase(string sku)
 	{
 		Debug.Log("AndroidInAppPurchaseManager::Purchase() -> " + sku);
@@ -170,10 +135,7 @@ public class AndroidInAppPurchaseManager
 		AndroidInAppPurchaseManager.ActionProductPurchased(new BillingResult(AndroidInAppPurchaseManager.RESPONSE_OK, "Purchased " + sku, purchase));
 	}
 
-	/// <summary>
-	/// Consumes a purchased product: removes its purchase and raises ActionProductConsumed.
-	/// </summary>
-	/// <param name="sku">The SKU of the product.</param>
+	/// <summary>Consumes a purchased product: removes its purchase and raises ActionProductConsumed.</summary>
 	public void Consume(string sku)
 	{
 		Debug.Log("AndroidInAppPurchaseManager::Consume() -> " + sku);

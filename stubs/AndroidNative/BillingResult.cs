@@ -1,16 +1,9 @@
 // Stand-in for the Android plug-in's billing result. Billing is not rebuilt.
 
-/// <summary>
-/// The result of a billing request.
-/// </summary>
+/// <summary>The result of a billing request.</summary>
 public class BillingResult
 {
-	/// <summary>
-	/// Initializes a new result.
-	/// </summary>
-	/// <param name="response">The billing response code (0 is OK).</param>
-	/// <param name="message">The message of the result.</param>
-	/// <param name="purchase">The purchase the request concerned, if any.</param>
+	/// <summary>Initializes a new result.</summary>
 	public BillingResult(int response, string message, GooglePurchaseTemplate purchase)
 	{
 		this.response = response;
@@ -18,24 +11,16 @@ public class BillingResult
 		this.purchase = purchase;
 	}
 
-	/// <summary>
-	/// Gets the billing response code (0 is OK).
-	/// </summary>
+	/// <summary>Gets the billing response code (0 is OK).</summary>
 	public int response { get; private set; }
 
-	/// <summary>
-	/// Gets the message of the result.
-	/// </summary>
+	/// <summary>Gets the message of the result.</summary>
 	public string message { get; private set; }
 
-	/// <summary>
-	/// Gets the purchase the request concerned, or null.
-	/// </summary>
+	/// <summary>Gets the purchase the request concerned, or null.</summary>
 	public GooglePurchaseTemplate purchase { get; private set; }
 
-	/// <summary>
-	/// Gets whether the request succeeded.
-	/// </summary>
+	/// <summary>Gets whether the request succeeded.</summary>
 	public bool isSuccess
 	{
 		get

@@ -3,47 +3,31 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// The connection to the games service. The player is signed in as soon as Connect is called.
-/// </summary>
+/// <summary>The connection to the games service. The player is signed in as soon as Connect is called.</summary>
 public class GooglePlayConnection
 {
-	/// <summary>
-	/// Raised when the player has been signed in.
-	/// </summary>
+	/// <summary>Raised when the player has been signed in.</summary>
 	public static Action ActionPlayerConnected = delegate { };
 
-	/// <summary>
-	/// Raised when the player has been signed out. Nothing signs the player out here.
-	/// </summary>
+	/// <summary>Raised when the player has been signed out. Nothing signs the player out here.</summary>
 	public static Action ActionPlayerDisconnected = delegate { };
 
-	/// <summary>
-	/// Raised with the new state when the connection state changes.
-	/// </summary>
+	/// <summary>Raised with the new state when the connection state changes.</summary>
 	public static Action<GPConnectionState> ActionConnectionStateChanged = delegate { };
 
-	/// <summary>
-	/// Raised with the result of a connection attempt.
-	/// </summary>
+	/// <summary>Raised with the result of a connection attempt.</summary>
 	public static Action<GooglePlayConnectionResult> ActionConnectionResultReceived = delegate { };
 
-	/// <summary>
-	/// Holds the single instance.
-	/// </summary>
+	/// <summary>Holds the single instance.</summary>
 	private static GooglePlayConnection instance;
 
-	/// <summary>
-	/// Initializes the connection state: nobody is signed in yet.
-	/// </summary>
+	/// <summary>Initializes the connection state: nobody is signed in yet.</summary>
 	static GooglePlayConnection()
 	{
 		GooglePlayConnection.State = GPConnectionState.STATE_DISCONNECTED;
 	}
 
-	/// <summary>
-	/// Gets the single instance, created on first use.
-	/// </summary>
+	/// <summary>Gets the single instance, created on first use.</summary>
 	public static GooglePlayConnection Instance
 	{
 		get
@@ -56,9 +40,7 @@ public class GooglePlayConnection
 		}
 	}
 
-	/// <summary>
-	/// Gets the current connection state.
-	/// </summary>
+	/// <summary>Gets the current connection state.</summary>
 	public static GPConnectionState State { get; private set; }
 
 	/// <summary>

@@ -11,47 +11,31 @@ using UnityEngine;
 
 namespace SmartLocalization
 {
-	/// <summary>
-	/// Holds the texts of the loaded language and switches between the language files.
-	/// </summary>
+	/// <summary>Holds the texts of the loaded language and switches between the language files.</summary>
 	public class LanguageManager
 	{
-		/// <summary>
-		/// Start of a language file's name.
-		/// </summary>
+		/// <summary>Start of a language file's name.</summary>
 		private const string FILE_PREFIX = "Language.";
 
-		/// <summary>
-		/// End of a language file's name.
-		/// </summary>
+		/// <summary>End of a language file's name.</summary>
 		private const string FILE_SUFFIX = ".SPCsv";
 
-		/// <summary>
-		/// The single instance.
-		/// </summary>
+		/// <summary>The single instance.</summary>
 		private static LanguageManager instance;
 
-		/// <summary>
-		/// The texts of the loaded language by key.
-		/// </summary>
+		/// <summary>The texts of the loaded language by key.</summary>
 		private Dictionary<string, string> texts = new Dictionary<string, string>();
 
-		/// <summary>
-		/// When true, loads and language changes are logged.
-		/// </summary>
+		/// <summary>When true, loads and language changes are logged.</summary>
 		public bool VerboseLogging;
 
-		/// <summary>
-		/// Creates the manager and loads the English file.
-		/// </summary>
+		/// <summary>Creates the manager and loads the English file.</summary>
 		private LanguageManager()
 		{
 			this.LoadFile("en");
 		}
 
-		/// <summary>
-		/// Gets the single instance, created on first use.
-		/// </summary>
+		/// <summary>Gets the single instance, created on first use.</summary>
 		public static LanguageManager Instance
 		{
 			get
@@ -65,21 +49,15 @@ namespace SmartLocalization
 			}
 		}
 
-		/// <summary>
-		/// Gets the code of the loaded language ("en" until changed).
-		/// </summary>
+		/// <summary>Gets the code of the loaded language ("en" until changed).</summary>
 		public string LoadedLanguage { get; private set; }
 
-		/// <summary>
-		/// Keeps the manager across scene loads. Nothing to do here: the instance is a plain object.
-		/// </summary>
+		/// <summary>Keeps the manager across scene loads. Nothing to do here: the instance is a plain object.</summary>
 		public static void SetDontDestroyOnLoad()
 		{
 		}
 
-		/// <summary>
-		/// Lists one language per language file found.
-		/// </summary>
+		/// <summary>Lists one language per language file found.</summary>
 		/// <returns>The supported languages.</returns>
 		public List<SmartCultureInfo> GetSupportedLanguages()
 		{
@@ -97,9 +75,7 @@ namespace SmartLocalization
 			return result;
 		}
 
-		/// <summary>
-		/// Gets the machine's UI language if a language file holds it.
-		/// </summary>
+		/// <summary>Gets the machine's UI language if a language file holds it.</summary>
 		/// <returns>The language of the machine, or null when no file holds it.</returns>
 		public SmartCultureInfo GetSupportedSystemLanguage()
 		{
@@ -116,20 +92,14 @@ namespace SmartLocalization
 			return null;
 		}
 
-		/// <summary>
-		/// Tells whether a language file holds the given language.
-		/// </summary>
-		/// <param name="languageCode">The language code.</param>
+		/// <summary>Tells whether a language file holds the given language.</summary>
 		/// <returns>True when a file for the language exists.</returns>
 		public bool IsLanguageSupported(string languageCode)
 		{
 			return File.Exists(LanguageManager.GetFilePath(languageCode));
 		}
 
-		/// <summary>
-		/// Loads the texts of the given language.
-		/// </summary>
-		/// <param name="languageCode">The language code.</param>
+		/// <summary>Loads the texts of the given language.</summary>
 		public void ChangeLanguage(string languageCode)
 		{
 			this.LoadFile(languageCode);
@@ -140,10 +110,7 @@ namespace SmartLocalization
 			}
 		}
 
-		/// <summary>
-		/// Gets the text of a key in the loaded language.
-		/// </summary>
-		/// <param name="key">The key.</param>
+		/// <summary>Gets the text of a key in the loaded language.</summary>
 		/// <returns>The text, or null when the key is missing.</returns>
 		public string GetTextValue(string key)
 		{
@@ -156,10 +123,7 @@ namespace SmartLocalization
 			return null;
 		}
 
-		/// <summary>
-		/// Reads a language file: one "key,value" a line, the value being everything after the first comma.
-		/// </summary>
-		/// <param name="languageCode">The language code.</param>
+		/// <summary>Reads a language file: one "key,value" a line, the value being everything after the first comma.</summary>
 		private void LoadFile(string languageCode)
 		{
 			Dictionary<string, string> loaded = new Dictionary<string, string>();
@@ -182,19 +146,14 @@ namespace SmartLocalization
 			}
 		}
 
-		/// <summary>
-		/// Gets the folder that holds the language files.
-		/// </summary>
+		/// <summary>Gets the folder that holds the language files.</summary>
 		/// <returns>The Resources folder beside the program.</returns>
 		private static string GetFolder()
 		{
 			return Path.Combine(AppContext.BaseDirectory, "Resources");
 		}
 
-		/// <summary>
-		/// Gets the path of a language's file.
-		/// </summary>
-		/// <param name="languageCode">The language code.</param>
+		/// <summary>Gets the path of a language's file.</summary>
 		/// <returns>The file path.</returns>
 		private static string GetFilePath(string languageCode)
 		{

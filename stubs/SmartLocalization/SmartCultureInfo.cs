@@ -4,25 +4,16 @@ using System.Globalization;
 
 namespace SmartLocalization
 {
-	/// <summary>
-	/// Describes one language that a language file supports.
-	/// </summary>
+	/// <summary>Describes one language that a language file supports.</summary>
 	public class SmartCultureInfo
 	{
-		/// <summary>
-		/// The language code, as in the file name (e.g. "en", "de").
-		/// </summary>
+		/// <summary>The language code, as in the file name (e.g. "en", "de").</summary>
 		public string languageCode;
 
-		/// <summary>
-		/// The English name of the language (e.g. "German").
-		/// </summary>
+		/// <summary>The English name of the language (e.g. "German").</summary>
 		public string englishName;
 
-		/// <summary>
-		/// Creates the info for a language code; the English name comes from the machine's culture data.
-		/// </summary>
-		/// <param name="languageCode">The language code.</param>
+		/// <summary>Creates the info for a language code; the English name comes from the machine's culture data.</summary>
 		public SmartCultureInfo(string languageCode)
 		{
 			this.languageCode = languageCode;

@@ -6,21 +6,15 @@ using System.Globalization;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// A Java class.
-	/// </summary>
+	/// <summary>A Java class.</summary>
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		/// <summary>
-		/// Names the class.
-		/// </summary>
+		/// <summary>Names the class.</summary>
 		public AndroidJavaClass(string className) : base(className)
 		{
 		}
 
-		/// <summary>
-		/// Calls a static method: Locale.getDefault() gives the default locale.
-		/// </summary>
+		/// <summary>Calls a static method: Locale.getDefault() gives the default locale.</summary>
 		public T CallStatic<T>(string methodName)
 		{
 			if (this.className == "java.util.Locale" && methodName == "getDefault" && typeof(T) == typeof(AndroidJavaObject))
@@ -31,27 +25,19 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>
-	/// A Java object.
-	/// </summary>
+	/// <summary>A Java object.</summary>
 	public class AndroidJavaObject
 	{
-		/// <summary>
-		/// The Java class name.
-		/// </summary>
+		/// <summary>The Java class name.</summary>
 		protected readonly string className;
 
-		/// <summary>
-		/// Names the object's class.
-		/// </summary>
+		/// <summary>Names the object's class.</summary>
 		public AndroidJavaObject(string className)
 		{
 			this.className = className;
 		}
 
-		/// <summary>
-		/// Calls a method: a locale's getLanguage() gives this machine's language code.
-		/// </summary>
+		/// <summary>Calls a method: a locale's getLanguage() gives this machine's language code.</summary>
 		public T Call<T>(string methodName)
 		{
 			if (this.className == "java.util.Locale" && methodName == "getLanguage" && typeof(T) == typeof(string))

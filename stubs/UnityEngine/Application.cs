@@ -2,22 +2,16 @@
 // rebuilt either: OpenURL prints the address.
 namespace UnityEngine
 {
-	/// <summary>
-	/// The running application.
-	/// </summary>
+	/// <summary>The running application.</summary>
 	public static class Application
 	{
-		/// <summary>
-		/// Prints the address that the device's browser would open.
-		/// </summary>
+		/// <summary>Prints the address that the device's browser would open.</summary>
 		public static void OpenURL(string url)
 		{
 			Debug.Log("Open URL: " + url);
 		}
 
-		/// <summary>
-		/// Asks the host to end the program.
-		/// </summary>
+		/// <summary>Asks the host to end the program.</summary>
 		public static void Quit()
 		{
 			Debug.Log("Application.Quit");

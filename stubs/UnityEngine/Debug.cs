@@ -3,30 +3,22 @@ using System;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// The log.
-	/// </summary>
+	/// <summary>The log.</summary>
 	public static class Debug
 	{
-		/// <summary>
-		/// Logs a message.
-		/// </summary>
+		/// <summary>Logs a message.</summary>
 		public static void Log(object message)
 		{
 			Console.WriteLine(message);
 		}
 
-		/// <summary>
-		/// Logs a warning.
-		/// </summary>
+		/// <summary>Logs a warning.</summary>
 		public static void LogWarning(object message)
 		{
 			Console.WriteLine("Warning: " + message);
 		}
 
-		/// <summary>
-		/// Logs an error.
-		/// </summary>
+		/// <summary>Logs an error.</summary>
 		public static void LogError(object message)
 		{
 			Console.WriteLine("Error: " + message);

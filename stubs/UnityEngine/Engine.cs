@@ -7,65 +7,43 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// Runs frames of the stand-in engine.
-	/// </summary>
+	/// <summary>Runs frames of the stand-in engine.</summary>
 	public static class Engine
 	{
-		/// <summary>
-		/// Every living game object, in creation order.
-		/// </summary>
+		/// <summary>Every living game object, in creation order.</summary>
 		internal static readonly List<GameObject> Objects = new List<GameObject>();
 
-		/// <summary>
-		/// The builders that create each scene's objects, by scene name.
-		/// </summary>
+		/// <summary>The builders that create each scene's objects, by scene name.</summary>
 		private static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 
-		/// <summary>
-		/// Components added while a scene is built: they are woken once it is complete.
-		/// </summary>
+		/// <summary>Components added while a scene is built: they are woken once it is complete.</summary>
 		private static List<Component> loading;
 
-		/// <summary>
-		/// The scene to load at the end of the frame.
-		/// </summary>
+		/// <summary>The scene to load at the end of the frame.</summary>
 		private static string pendingScene;
 
-		/// <summary>
-		/// Keys pressed for the coming frame.
-		/// </summary>
+		/// <summary>Keys pressed for the coming frame.</summary>
 		internal static readonly HashSet<KeyCode> KeysDown = new HashSet<KeyCode>();
 
-		/// <summary>
-		/// True once Application.Quit was called.
-		/// </summary>
+		/// <summary>True once Application.Quit was called.</summary>
 		public static bool QuitRequested { get; internal set; }
 
-		/// <summary>
-		/// Number of frames run.
-		/// </summary>
+		/// <summary>Number of frames run.</summary>
 		public static int FrameCount { get; private set; }
 
-		/// <summary>
-		/// Every living game object, in creation order.
-		/// </summary>
+		/// <summary>Every living game object, in creation order.</summary>
 		public static IReadOnlyList<GameObject> AllObjects
 		{
 			get { return Objects; }
 		}
 
-		/// <summary>
-		/// Registers the builder of a scene.
-		/// </summary>
+		/// <summary>Registers the builder of a scene.</summary>
 		public static void RegisterScene(string name, Action builder)
 		{
 			Scenes[name] = builder;
 		}
 
-		/// <summary>
-		/// Destroys every object and loads the named scene at once.
-		/// </summary>
+		/// <summary>Destroys every object and loads the named scene at once.</summary>
 		public static void Reset(string scene)
 		{
 			foreach (GameObject gameObject in Objects.ToArray())
@@ -78,32 +56,17 @@ namespace UnityEngine
 			Load(scene);
 		}
 
-		/// <summary>
-		/// Presses a key for the next frame.
-		/// </summary>
+		/// <summary>Presses a key for the next frame.</summary>
 		public static void PressKey(KeyCode key)
 		{
 			KeysDown.Add(key);
 		}
 
-		/// <summary>
-		/// Runs one frame: Start, FixedUpdate, Update, coroutines, then a requested scene load.
-		/// </summary>
+		/// <summary>Runs one frame: Start, FixedUpdate, Update, coroutines, then a requested scene load and its Start.</summary>
 		public static void RunFrame()
 		{
 			FrameCount++;
-			List<MonoBehaviour> waiting;
-			while ((waiting = Running().FindAll(behaviour => !behaviour.started)).Count > 0)
-			{
-				foreach (MonoBehaviour behaviour in waiting)
-				{
-					if (!behaviour.started && IsRunning(behaviour))
-					{
-						behaviour.started = true;
-						Send(behaviour, "Start");
-					}
-				}
-			}
+			StartWaiting();
 			List<MonoBehaviour> running = Running();
 			Each(running, "FixedUpdate");
 			Each(running, "Update");
@@ -133,9 +96,24 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Sends OnApplicationPause to every running behaviour.
-		/// </summary>
+		/// <summary>Runs Start on every running behaviour that has not started, also those that these start.</summary>
+		private static void StartWaiting()
+		{
+			List<MonoBehaviour> waiting;
+			while ((waiting = Running().FindAll(behaviour => !behaviour.started)).Count > 0)
+			{
+				foreach (MonoBehaviour behaviour in waiting)
+				{
+					if (!behaviour.started && IsRunning(behaviour))
+					{
+						behaviour.started = true;
+						Send(behaviour, "Start");
+					}
+				}
+			}
+		}
+
+		/// <summary>Sends OnApplicationPause to every running behaviour.</summary>
 		public static void Pause(bool paused)
 		{
 			foreach (MonoBehaviour behaviour in Running())
@@ -144,9 +122,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Asks for a scene load at the end of the frame.
-		/// </summary>
+		/// <summary>Asks for a scene load at the end of the frame.</summary>
 		internal static void RequestScene(string name)
 		{
 			if (!Scenes.ContainsKey(name))
@@ -156,9 +132,7 @@ namespace UnityEngine
 			pendingScene = name;
 		}
 
-		/// <summary>
-		/// Builds a scene, then wakes its active objects.
-		/// </summary>
+		/// <summary>Builds a scene, then wakes its active objects.</summary>
 		private static void Load(string scene)
 		{
 			Debug.Log("Loading scene " + scene);
@@ -170,11 +144,10 @@ namespace UnityEngine
 			{
 				Wake(component);
 			}
+			StartWaiting();
 		}
 
-		/// <summary>
-		/// A new component wakes at once on an active object, except while a scene is built.
-		/// </summary>
+		/// <summary>A new component wakes at once on an active object, except while a scene is built.</summary>
 		internal static void Added(Component component)
 		{
 			if (loading != null)
@@ -187,9 +160,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// A removed component is disabled and stops.
-		/// </summary>
+		/// <summary>A removed component is disabled and stops.</summary>
 		internal static void Removed(Component component, bool wasActive)
 		{
 			if (component is MonoBehaviour behaviour)
@@ -207,9 +178,7 @@ namespace UnityEngine
 			component.destroyed = true;
 		}
 
-		/// <summary>
-		/// Runs Awake and OnEnable when the component's object is active.
-		/// </summary>
+		/// <summary>Runs Awake and OnEnable when the component's object is active.</summary>
 		private static void Wake(Component component)
 		{
 			if (component is MonoBehaviour behaviour && !behaviour.destroyed && behaviour.gameObject.activeInHierarchy)
@@ -226,9 +195,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// An object and its children became active or inactive.
-		/// </summary>
+		/// <summary>An object and its children became active or inactive.</summary>
 		internal static void ActiveChanged(GameObject gameObject, bool nowActive)
 		{
 			foreach (Component component in gameObject.components.ToArray())
@@ -252,9 +219,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// A behaviour was enabled or disabled.
-		/// </summary>
+		/// <summary>A behaviour was enabled or disabled.</summary>
 		internal static void EnabledChanged(Behaviour behaviour)
 		{
 			if (behaviour is MonoBehaviour script && behaviour.gameObject.activeInHierarchy)
@@ -271,9 +236,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// The nearest declaration of a message method up the class chain.
-		/// </summary>
+		/// <summary>The nearest declaration of a message method up the class chain.</summary>
 		internal static MethodInfo FindMessage(Type type, string name, int parameters)
 		{
 			for (Type current = type; current != null && current != typeof(MonoBehaviour); current = current.BaseType)
@@ -289,17 +252,13 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>
-		/// True for an enabled behaviour on an active, living object.
-		/// </summary>
+		/// <summary>True for an enabled behaviour on an active, living object.</summary>
 		private static bool IsRunning(MonoBehaviour behaviour)
 		{
 			return !behaviour.destroyed && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
 		}
 
-		/// <summary>
-		/// The running behaviours, in creation order.
-		/// </summary>
+		/// <summary>The running behaviours, in creation order.</summary>
 		private static List<MonoBehaviour> Running()
 		{
 			List<MonoBehaviour> result = new List<MonoBehaviour>();
@@ -316,9 +275,7 @@ namespace UnityEngine
 			return result;
 		}
 
-		/// <summary>
-		/// Sends a message to each behaviour that still runs and has started.
-		/// </summary>
+		/// <summary>Sends a message to each behaviour that still runs and has started.</summary>
 		private static void Each(List<MonoBehaviour> behaviours, string message)
 		{
 			foreach (MonoBehaviour behaviour in behaviours)
@@ -330,9 +287,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Calls a message method when the behaviour declares one.
-		/// </summary>
+		/// <summary>Calls a message method when the behaviour declares one.</summary>
 		private static void Send(MonoBehaviour behaviour, string name, params object[] args)
 		{
 			MethodInfo method = FindMessage(behaviour.GetType(), name, args.Length);

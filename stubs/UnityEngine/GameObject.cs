@@ -6,29 +6,19 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// An object of a scene that holds components.
-	/// </summary>
+	/// <summary>An object of a scene that holds components.</summary>
 	public sealed class GameObject : Object
 	{
-		/// <summary>
-		/// The components, the transform first.
-		/// </summary>
+		/// <summary>The components, the transform first.</summary>
 		internal readonly List<Component> components = new List<Component>();
 
-		/// <summary>
-		/// True when DontDestroyOnLoad was called on this root.
-		/// </summary>
+		/// <summary>True when DontDestroyOnLoad was called on this root.</summary>
 		internal bool keepOnLoad;
 
-		/// <summary>
-		/// The own active flag.
-		/// </summary>
+		/// <summary>The own active flag.</summary>
 		private bool activeSelfFlag = true;
 
-		/// <summary>
-		/// Creates an active object with a transform.
-		/// </summary>
+		/// <summary>Creates an active object with a transform.</summary>
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -38,46 +28,34 @@ namespace UnityEngine
 			Engine.Objects.Add(this);
 		}
 
-		/// <summary>
-		/// The object's transform.
-		/// </summary>
+		/// <summary>The object's transform.</summary>
 		public Transform transform { get; private set; }
 
-		/// <summary>
-		/// This object itself.
-		/// </summary>
+		/// <summary>This object itself.</summary>
 		public GameObject gameObject
 		{
 			get { return this; }
 		}
 
-		/// <summary>
-		/// The own active flag.
-		/// </summary>
+		/// <summary>The own active flag.</summary>
 		public bool activeSelf
 		{
 			get { return this.activeSelfFlag; }
 		}
 
-		/// <summary>
-		/// Active itself and all parents.
-		/// </summary>
+		/// <summary>Active itself and all parents.</summary>
 		public bool activeInHierarchy
 		{
 			get { return !this.destroyed && this.activeSelfFlag && (this.transform.parent == null || this.transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		/// <summary>
-		/// The old name of activeInHierarchy.
-		/// </summary>
+		/// <summary>The old name of activeInHierarchy.</summary>
 		public bool active
 		{
 			get { return this.activeInHierarchy; }
 		}
 
-		/// <summary>
-		/// Activates or deactivates the object, waking or disabling its behaviours.
-		/// </summary>
+		/// <summary>Activates or deactivates the object, waking or disabling its behaviours.</summary>
 		public void SetActive(bool value)
 		{
 			if (value == this.activeSelfFlag)
@@ -92,17 +70,13 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Adds a component, the types it requires first.
-		/// </summary>
+		/// <summary>Adds a component, the types it requires first.</summary>
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)this.AddComponent(typeof(T));
 		}
 
-		/// <summary>
-		/// Adds a component of the given type.
-		/// </summary>
+		/// <summary>Adds a component of the given type.</summary>
 		internal Component AddComponent(Type type)
 		{
 			foreach (RequireComponent require in type.GetCustomAttributes<RequireComponent>(true))
@@ -120,25 +94,19 @@ namespace UnityEngine
 			return component;
 		}
 
-		/// <summary>
-		/// The first component of type T, else null.
-		/// </summary>
+		/// <summary>The first component of type T, else null.</summary>
 		public T GetComponent<T>()
 		{
 			return (T)(object)this.GetComponent(typeof(T));
 		}
 
-		/// <summary>
-		/// The first component of the type, else null.
-		/// </summary>
+		/// <summary>The first component of the type, else null.</summary>
 		internal Component GetComponent(Type type)
 		{
 			return this.components.Find(type.IsInstanceOfType);
 		}
 
-		/// <summary>
-		/// The first component of type T on this object or its children.
-		/// </summary>
+		/// <summary>The first component of type T on this object or its children.</summary>
 		public T GetComponentInChildren<T>()
 		{
 			T component = this.GetComponent<T>();
@@ -157,9 +125,7 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		/// <summary>
-		/// Calls the named method on every behaviour of this object that has it.
-		/// </summary>
+		/// <summary>Calls the named method on every behaviour of this object that has it.</summary>
 		public void SendMessage(string methodName, object value = null)
 		{
 			bool received = false;
@@ -178,9 +144,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Removes one component.
-		/// </summary>
+		/// <summary>Removes one component.</summary>
 		internal void RemoveComponent(Component component)
 		{
 			if (this.components.Remove(component))
@@ -189,9 +153,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Destroys this object and its children.
-		/// </summary>
+		/// <summary>Destroys this object and its children.</summary>
 		internal void DestroyTree()
 		{
 			if (this.destroyed)

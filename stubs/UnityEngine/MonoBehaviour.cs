@@ -5,29 +5,19 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// Base of every script.
-	/// </summary>
+	/// <summary>Base of every script.</summary>
 	public class MonoBehaviour : Behaviour
 	{
-		/// <summary>
-		/// True once Awake has run.
-		/// </summary>
+		/// <summary>True once Awake has run.</summary>
 		internal bool awoken;
 
-		/// <summary>
-		/// True once Start has run.
-		/// </summary>
+		/// <summary>True once Start has run.</summary>
 		internal bool started;
 
-		/// <summary>
-		/// The running coroutines.
-		/// </summary>
+		/// <summary>The running coroutines.</summary>
 		internal readonly List<IEnumerator> coroutines = new List<IEnumerator>();
 
-		/// <summary>
-		/// Runs the routine up to its first yield, then once a frame.
-		/// </summary>
+		/// <summary>Runs the routine up to its first yield, then once a frame.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (routine.MoveNext())
@@ -37,18 +27,14 @@ namespace UnityEngine
 			return new Coroutine();
 		}
 
-		/// <summary>
-		/// Stops every coroutine of this behaviour.
-		/// </summary>
+		/// <summary>Stops every coroutine of this behaviour.</summary>
 		public void StopAllCoroutines()
 		{
 			this.coroutines.Clear();
 		}
 	}
 
-	/// <summary>
-	/// A handle of a started coroutine.
-	/// </summary>
+	/// <summary>A handle of a started coroutine.</summary>
 	public sealed class Coroutine
 	{
 	}

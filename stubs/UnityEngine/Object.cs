@@ -4,24 +4,16 @@ using System;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// Base of every engine object.
-	/// </summary>
+	/// <summary>Base of every engine object.</summary>
 	public class Object
 	{
-		/// <summary>
-		/// True once the object has been destroyed.
-		/// </summary>
+		/// <summary>True once the object has been destroyed.</summary>
 		internal bool destroyed;
 
-		/// <summary>
-		/// The object's name.
-		/// </summary>
+		/// <summary>The object's name.</summary>
 		public virtual string name { get; set; }
 
-		/// <summary>
-		/// The first component of type T on an active object, else null.
-		/// </summary>
+		/// <summary>The first component of type T on an active object, else null.</summary>
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			foreach (GameObject gameObject in Engine.Objects.ToArray())
@@ -38,9 +30,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>
-		/// Destroys a game object with its children, or removes a component.
-		/// </summary>
+		/// <summary>Destroys a game object with its children, or removes a component.</summary>
 		public static void Destroy(Object target)
 		{
 			if (target is Component component && !(target is Transform))
@@ -57,9 +47,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// Keeps the object's root when another scene is loaded.
-		/// </summary>
+		/// <summary>Keeps the object's root when another scene is loaded.</summary>
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject gameObject = target is Component component ? component.gameObject : target as GameObject;
@@ -70,9 +58,7 @@ namespace UnityEngine
 			gameObject.keepOnLoad = true;
 		}
 
-		/// <summary>
-		/// Destroyed objects equal null.
-		/// </summary>
+		/// <summary>Destroyed objects equal null.</summary>
 		public static bool operator ==(Object a, Object b)
 		{
 			bool aNull = a is null || a.destroyed;
@@ -84,33 +70,25 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 
-		/// <summary>
-		/// Destroyed objects equal null.
-		/// </summary>
+		/// <summary>Destroyed objects equal null.</summary>
 		public static bool operator !=(Object a, Object b)
 		{
 			return !(a == b);
 		}
 
-		/// <summary>
-		/// True while the object exists.
-		/// </summary>
+		/// <summary>True while the object exists.</summary>
 		public static implicit operator bool(Object target)
 		{
 			return target != null;
 		}
 
-		/// <summary>
-		/// Reference equality.
-		/// </summary>
+		/// <summary>Reference equality.</summary>
 		public override bool Equals(object other)
 		{
 			return ReferenceEquals(this, other);
 		}
 
-		/// <summary>
-		/// Reference hash.
-		/// </summary>
+		/// <summary>Reference hash.</summary>
 		public override int GetHashCode()
 		{
 			return base.GetHashCode();

@@ -1,169 +1,97 @@
-// Stand-in for Unity's PlayerPrefs (the engine is not rebuilt): every key in one file beside the
-// program, PlayerPrefs.txt, one "key<TAB>value" a line.
+// Stand-in for Unity's PlayerPrefs (the engine is not rebuilt): every key in one JSON file beside
+// the program, PlayerPrefs.txt.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// Saved preferences.
-	/// </summary>
+	/// <summary>Saved preferences.</summary>
 	public static class PlayerPrefs
 	{
-		/// <summary>
-		/// The file that holds the keys.
-		/// </summary>
+		/// <summary>The file that holds the keys.</summary>
 		private static readonly string FilePath = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
 
-		/// <summary>
-		/// The keys, read from the file on first use.
-		/// </summary>
+		/// <summary>The keys, read from the file on first use.</summary>
 		private static Dictionary<string, string> values;
 
-		/// <summary>
-		/// The keys, read from the file on first use.
-		/// </summary>
+		/// <summary>The keys, read from the file on first use.</summary>
 		private static Dictionary<string, string> Values
 		{
 			get
 			{
 				if (values == null)
 				{
-					values = new Dictionary<string, string>();
-					if (File.Exists(FilePath))
-					{
-						foreach (string line in File.ReadAllLines(FilePath))
-						{
-							int tab = line.IndexOf('\t');
-							if (tab > 0)
-							{
-								values[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
-							}
-						}
-					}
+					values = File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
 				}
 				return values;
 			}
 		}
 
-		/// <summary>
-		/// A saved text, else the default.
-		/// </summary>
+		/// <summary>A saved text, else the default.</summary>
 		public static string GetString(string key, string defaultValue = "")
 		{
 			string value;
 			return Values.TryGetValue(key, out value) ? value : defaultValue;
 		}
 
-		/// <summary>
-		/// Sets a text.
-		/// </summary>
+		/// <summary>Sets a text.</summary>
 		public static void SetString(string key, string value)
 		{
 			Values[key] = value;
 		}
 
-		/// <summary>
-		/// A saved whole number, else the default.
-		/// </summary>
+		/// <summary>A saved whole number, else the default.</summary>
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			int value;
 			return int.TryParse(GetString(key, null), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
 		}
 
-		/// <summary>
-		/// Sets a whole number.
-		/// </summary>
+		/// <summary>Sets a whole number.</summary>
 		public static void SetInt(string key, int value)
 		{
 			SetString(key, value.ToString(CultureInfo.InvariantCulture));
 		}
 
-		/// <summary>
-		/// A saved number, else the default.
-		/// </summary>
+		/// <summary>A saved number, else the default.</summary>
 		public static float GetFloat(string key, float defaultValue = 0f)
 		{
 			float value;
 			return float.TryParse(GetString(key, null), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
 		}
 
-		/// <summary>
-		/// Sets a number.
-		/// </summary>
+		/// <summary>Sets a number.</summary>
 		public static void SetFloat(string key, float value)
 		{
 			SetString(key, value.ToString("R", CultureInfo.InvariantCulture));
 		}
 
-		/// <summary>
-		/// True when the key is set.
-		/// </summary>
+		/// <summary>True when the key is set.</summary>
 		public static bool HasKey(string key)
 		{
 			return Values.ContainsKey(key);
 		}
 
-		/// <summary>
-		/// Removes a key.
-		/// </summary>
+		/// <summary>Removes a key.</summary>
 		public static void DeleteKey(string key)
 		{
 			Values.Remove(key);
 		}
 
-		/// <summary>
-		/// Removes every key.
-		/// </summary>
+		/// <summary>Removes every key.</summary>
 		public static void DeleteAll()
 		{
 			Values.Clear();
 			Save();
 		}
 
-		/// <summary>
-		/// Writes the keys to the file.
-		/// </summary>
+		/// <summary>Writes the keys to the file.</summary>
 		public static void Save()
 		{
-			List<string> lines = new List<string>();
-			foreach (KeyValuePair<string, string> pair in Values)
-			{
-				lines.Add(Escape(pair.Key) + "\t" + Escape(pair.Value));
-			}
-			File.WriteAllLines(FilePath, lines);
-		}
-
-		/// <summary>
-		/// Escapes backslashes, tabs and line breaks.
-		/// </summary>
-		private static string Escape(string text)
-		{
-			return text.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-		}
-
-		/// <summary>
-		/// Undoes Escape.
-		/// </summary>
-		private static string Unescape(string text)
-		{
-			System.Text.StringBuilder result = new System.Text.StringBuilder();
-			for (int i = 0; i < text.Length; i++)
-			{
-				if (text[i] == '\\' && i + 1 < text.Length)
-				{
-					i++;
-					result.Append(text[i] == 't' ? '\t' : text[i] == 'n' ? '\n' : text[i] == 'r' ? '\r' : text[i]);
-				}
-				else
-				{
-					result.Append(text[i]);
-				}
-			}
-			return result.ToString();
+			File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
 		}
 	}
 }

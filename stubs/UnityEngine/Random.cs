@@ -1,22 +1,16 @@
 // Stand-in for Unity's Random (the engine is not rebuilt).
 namespace UnityEngine
 {
-	/// <summary>
-	/// Random numbers.
-	/// </summary>
+	/// <summary>Random numbers.</summary>
 	public static class Random
 	{
-		/// <summary>
-		/// A whole number from min up to, not including, max.
-		/// </summary>
+		/// <summary>A whole number from min up to, not including, max.</summary>
 		public static int Range(int min, int max)
 		{
 			return System.Random.Shared.Next(min, max);
 		}
 
-		/// <summary>
-		/// A number from min to max.
-		/// </summary>
+		/// <summary>A number from min to max.</summary>
 		public static float Range(float min, float max)
 		{
 			return min + (float)System.Random.Shared.NextDouble() * (max - min);

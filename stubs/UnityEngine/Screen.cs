@@ -4,30 +4,20 @@ using System.IO;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// A screen size.
-	/// </summary>
+	/// <summary>A screen size.</summary>
 	public struct Resolution
 	{
-		/// <summary>
-		/// Pixels across.
-		/// </summary>
+		/// <summary>Pixels across.</summary>
 		public int width;
 
-		/// <summary>
-		/// Pixels down.
-		/// </summary>
+		/// <summary>Pixels down.</summary>
 		public int height;
 	}
 
-	/// <summary>
-	/// The display.
-	/// </summary>
+	/// <summary>The display.</summary>
 	public static class Screen
 	{
-		/// <summary>
-		/// The sizes this screen supports: its frame buffer's size, none without a display.
-		/// </summary>
+		/// <summary>The sizes this screen supports: its frame buffer's size, none without a display.</summary>
 		public static Resolution[] resolutions
 		{
 			get

@@ -7,14 +7,10 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// Fills the serialized fields of a new component.
-	/// </summary>
+	/// <summary>Fills the serialized fields of a new component.</summary>
 	internal static class Serialization
 	{
-		/// <summary>
-		/// Fills the null serialized fields of a component or a serializable class.
-		/// </summary>
+		/// <summary>Fills the null serialized fields of a component or a serializable class.</summary>
 		internal static void Fill(object target)
 		{
 			for (Type type = target.GetType(); type != null && type != typeof(object); type = type.BaseType)
@@ -33,9 +29,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// The empty value of a serialized type, null for references to engine objects.
-		/// </summary>
+		/// <summary>The empty value of a serialized type, null for references to engine objects.</summary>
 		private static object Create(Type type)
 		{
 			if (type == typeof(string))

@@ -3,22 +3,16 @@ using System;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// The device's hardware.
-	/// </summary>
+	/// <summary>The device's hardware.</summary>
 	public static class SystemInfo
 	{
-		/// <summary>
-		/// Processor cores.
-		/// </summary>
+		/// <summary>Processor cores.</summary>
 		public static int processorCount
 		{
 			get { return Environment.ProcessorCount; }
 		}
 
-		/// <summary>
-		/// Memory in megabytes.
-		/// </summary>
+		/// <summary>Memory in megabytes.</summary>
 		public static int systemMemorySize
 		{
 			get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); }

@@ -3,24 +3,16 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	/// <summary>
-	/// Place of an object in the hierarchy.
-	/// </summary>
+	/// <summary>Place of an object in the hierarchy.</summary>
 	public class Transform : Component
 	{
-		/// <summary>
-		/// The child transforms.
-		/// </summary>
+		/// <summary>The child transforms.</summary>
 		internal readonly List<Transform> children = new List<Transform>();
 
-		/// <summary>
-		/// The parent transform.
-		/// </summary>
+		/// <summary>The parent transform.</summary>
 		private Transform parentTransform;
 
-		/// <summary>
-		/// The parent, null for a root.
-		/// </summary>
+		/// <summary>The parent, null for a root.</summary>
 		public Transform parent
 		{
 			get
@@ -42,9 +34,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>
-		/// The rotation relative to the parent, in degrees.
-		/// </summary>
+		/// <summary>The rotation relative to the parent, in degrees.</summary>
 		public Vector3 localEulerAngles { get; set; }
 	}
 }

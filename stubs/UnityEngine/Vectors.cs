@@ -1,47 +1,33 @@
 // Stand-ins for Unity's vector types (the engine is not rebuilt): only what the scripts use.
 namespace UnityEngine
 {
-	/// <summary>
-	/// A 2D vector.
-	/// </summary>
+	/// <summary>A 2D vector.</summary>
 	public struct Vector2
 	{
-		/// <summary>
-		/// The components.
-		/// </summary>
+		/// <summary>The components.</summary>
 		public float x, y;
 
-		/// <summary>
-		/// Makes a vector.
-		/// </summary>
+		/// <summary>Makes a vector.</summary>
 		public Vector2(float x, float y)
 		{
 			this.x = x;
 			this.y = y;
 		}
 
-		/// <summary>
-		/// Shows the components.
-		/// </summary>
+		/// <summary>Shows the components.</summary>
 		public override string ToString()
 		{
 			return "(" + this.x + ", " + this.y + ")";
 		}
 	}
 
-	/// <summary>
-	/// A 3D vector.
-	/// </summary>
+	/// <summary>A 3D vector.</summary>
 	public struct Vector3
 	{
-		/// <summary>
-		/// The components.
-		/// </summary>
+		/// <summary>The components.</summary>
 		public float x, y, z;
 
-		/// <summary>
-		/// Makes a vector.
-		/// </summary>
+		/// <summary>Makes a vector.</summary>
 		public Vector3(float x, float y, float z)
 		{
 			this.x = x;
@@ -49,33 +35,25 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		/// <summary>
-		/// (1, 1, 1).
-		/// </summary>
+		/// <summary>(1, 1, 1).</summary>
 		public static Vector3 one
 		{
 			get { return new Vector3(1f, 1f, 1f); }
 		}
 
-		/// <summary>
-		/// (0, 0, 0).
-		/// </summary>
+		/// <summary>(0, 0, 0).</summary>
 		public static Vector3 zero
 		{
 			get { return new Vector3(0f, 0f, 0f); }
 		}
 
-		/// <summary>
-		/// Scales a vector.
-		/// </summary>
+		/// <summary>Scales a vector.</summary>
 		public static Vector3 operator *(Vector3 v, float f)
 		{
 			return new Vector3(v.x * f, v.y * f, v.z * f);
 		}
 
-		/// <summary>
-		/// Shows the components.
-		/// </summary>
+		/// <summary>Shows the components.</summary>
 		public override string ToString()
 		{
 			return "(" + this.x + ", " + this.y + ", " + this.z + ")";

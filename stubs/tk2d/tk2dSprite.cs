@@ -2,27 +2,19 @@
 // name or id of the shown sprite.
 using UnityEngine;
 
-/// <summary>
-/// A sprite from a sprite collection.
-/// </summary>
+/// <summary>A sprite from a sprite collection.</summary>
 public class tk2dSprite : MonoBehaviour
 {
-	/// <summary>
-	/// The shown sprite: its name, or its id as text.
-	/// </summary>
+	/// <summary>The shown sprite: its name, or its id as text.</summary>
 	public string CurrentSprite { get; private set; }
 
-	/// <summary>
-	/// Shows the sprite of that name.
-	/// </summary>
+	/// <summary>Shows the sprite of that name.</summary>
 	public void SetSprite(string name)
 	{
 		this.CurrentSprite = name;
 	}
 
-	/// <summary>
-	/// Shows the sprite of that id.
-	/// </summary>
+	/// <summary>Shows the sprite of that id.</summary>
 	public void SetSprite(int id)
 	{
 		this.CurrentSprite = id.ToString();

@@ -2,29 +2,19 @@
 // text, its scale and its font.
 using UnityEngine;
 
-/// <summary>
-/// A text label.
-/// </summary>
+/// <summary>A text label.</summary>
 public class tk2dTextMesh : MonoBehaviour
 {
-	/// <summary>
-	/// The text.
-	/// </summary>
+	/// <summary>The text.</summary>
 	public string text;
 
-	/// <summary>
-	/// The scale.
-	/// </summary>
+	/// <summary>The scale.</summary>
 	public Vector3 scale = Vector3.one;
 
-	/// <summary>
-	/// The font.
-	/// </summary>
+	/// <summary>The font.</summary>
 	public tk2dFontData font;
 
-	/// <summary>
-	/// Builds the mesh for the text; nothing to draw here.
-	/// </summary>
+	/// <summary>Builds the mesh for the text; nothing to draw here.</summary>
 	public void Commit()
 	{
 	}

@@ -2,34 +2,22 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// A button; SimulateClick is the tap.
-/// </summary>
+/// <summary>A button; SimulateClick is the tap.</summary>
 public class tk2dUIItem : MonoBehaviour
 {
-	/// <summary>
-	/// Raised on a tap.
-	/// </summary>
+	/// <summary>Raised on a tap.</summary>
 	public event Action OnClick;
 
-	/// <summary>
-	/// Raised on a tap with this item.
-	/// </summary>
+	/// <summary>Raised on a tap with this item.</summary>
 	public event Action<tk2dUIItem> OnClickUIItem;
 
-	/// <summary>
-	/// The object that receives the click message.
-	/// </summary>
+	/// <summary>The object that receives the click message.</summary>
 	public GameObject sendMessageTarget;
 
-	/// <summary>
-	/// The method that the click message calls on the target, with this item.
-	/// </summary>
+	/// <summary>The method that the click message calls on the target, with this item.</summary>
 	public string SendMessageOnClickMethodName;
 
-	/// <summary>
-	/// Taps the button: raises both events, then sends the click message.
-	/// </summary>
+	/// <summary>Taps the button: raises both events, then sends the click message.</summary>
 	public void SimulateClick()
 	{
 		if (this.OnClick != null)

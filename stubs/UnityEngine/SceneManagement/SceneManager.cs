@@ -2,14 +2,10 @@
 // host at the end of the current frame.
 namespace UnityEngine.SceneManagement
 {
-	/// <summary>
-	/// Scene loading.
-	/// </summary>
+	/// <summary>Scene loading.</summary>
 	public static class SceneManager
 	{
-		/// <summary>
-		/// Loads the named scene at the end of the frame.
-		/// </summary>
+		/// <summary>Loads the named scene at the end of the frame.</summary>
 		public static void LoadScene(string sceneName)
 		{
 			Debug.Log("LoadScene " + sceneName);

@@ -2,24 +2,16 @@
 // each typed character passes.
 namespace UnityEngine.UI
 {
-	/// <summary>
-	/// A text input.
-	/// </summary>
+	/// <summary>A text input.</summary>
 	public class InputField : MonoBehaviour
 	{
-		/// <summary>
-		/// Checks a typed character; returns the character to add, or '\0' to drop it.
-		/// </summary>
+		/// <summary>Checks a typed character; returns the character to add, or '\0' to drop it.</summary>
 		public delegate char OnValidateInput(string text, int charIndex, char addedChar);
 
-		/// <summary>
-		/// The typed text.
-		/// </summary>
+		/// <summary>The typed text.</summary>
 		public string text;
 
-		/// <summary>
-		/// The validator of typed characters.
-		/// </summary>
+		/// <summary>The validator of typed characters.</summary>
 		public OnValidateInput onValidateInput;
 	}
 }
