@@ -16,7 +16,7 @@ public static class Scenes
 	}
 
 	/// <summary>The title screen: start-up objects, profile slots, name input, licence check, loading screen.</summary>
-	private static void BuildTitle()
+	public static void BuildTitle()
 	{
 		GameObject root = Make("AppRoot", null);
 		root.AddComponent<AppInitializer>();
@@ -67,7 +67,7 @@ public static class Scenes
 	}
 
 	/// <summary>The city map with its markers, the map's HUD and the game's menus.</summary>
-	private static void BuildGame()
+	public static void BuildGame()
 	{
 		MapController controller = Make("Map", null).AddComponent<MapController>();
 		MapMenu map = controller.GetComponent<MapMenu>();
