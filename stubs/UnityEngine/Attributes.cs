@@ -9,12 +9,6 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>Hides a field in the editor.</summary>
-	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
-	public sealed class HideInInspector : Attribute
-	{
-	}
-
 	/// <summary>An editor tooltip.</summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class TooltipAttribute : Attribute

@@ -28,9 +28,6 @@ namespace UnityEngine
 		/// <summary>True once Application.Quit was called.</summary>
 		public static bool QuitRequested { get; internal set; }
 
-		/// <summary>Number of frames run.</summary>
-		public static int FrameCount { get; private set; }
-
 		/// <summary>Every living game object, in creation order.</summary>
 		public static IReadOnlyList<GameObject> AllObjects
 		{
@@ -65,7 +62,6 @@ namespace UnityEngine
 		/// <summary>Runs one frame: Start, FixedUpdate, Update, coroutines, then a requested scene load and its Start.</summary>
 		public static void RunFrame()
 		{
-			FrameCount++;
 			StartWaiting();
 			List<MonoBehaviour> running = Running();
 			Each(running, "FixedUpdate");

@@ -26,12 +26,6 @@ namespace UnityEngine
 			}
 			return new Coroutine();
 		}
-
-		/// <summary>Stops every coroutine of this behaviour.</summary>
-		public void StopAllCoroutines()
-		{
-			this.coroutines.Clear();
-		}
 	}
 
 	/// <summary>A handle of a started coroutine.</summary>

@@ -56,25 +56,6 @@ namespace UnityEngine
 			SetString(key, value.ToString(CultureInfo.InvariantCulture));
 		}
 
-		/// <summary>A saved number, else the default.</summary>
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			float value;
-			return float.TryParse(GetString(key, null), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
-		}
-
-		/// <summary>Sets a number.</summary>
-		public static void SetFloat(string key, float value)
-		{
-			SetString(key, value.ToString("R", CultureInfo.InvariantCulture));
-		}
-
-		/// <summary>True when the key is set.</summary>
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey(key);
-		}
-
 		/// <summary>Removes a key.</summary>
 		public static void DeleteKey(string key)
 		{

@@ -9,11 +9,5 @@ namespace UnityEngine
 		{
 			return System.Random.Shared.Next(min, max);
 		}
-
-		/// <summary>A number from min to max.</summary>
-		public static float Range(float min, float max)
-		{
-			return min + (float)System.Random.Shared.NextDouble() * (max - min);
-		}
 	}
 }

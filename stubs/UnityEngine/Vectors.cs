@@ -41,12 +41,6 @@ namespace UnityEngine
 			get { return new Vector3(1f, 1f, 1f); }
 		}
 
-		/// <summary>(0, 0, 0).</summary>
-		public static Vector3 zero
-		{
-			get { return new Vector3(0f, 0f, 0f); }
-		}
-
 		/// <summary>Scales a vector.</summary>
 		public static Vector3 operator *(Vector3 v, float f)
 		{
