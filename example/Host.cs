@@ -149,6 +149,11 @@ public static class Host
 		{
 			line.Append(" [sprite " + sprite.CurrentSprite + "]");
 		}
+		Renderer renderer = gameObject.GetComponent<Renderer>();
+		if (renderer != null && !renderer.enabled)
+		{
+			line.Append(" [not drawn]");
+		}
 		if (gameObject.transform.localEulerAngles.z != 0f)
 		{
 			line.Append(" [turned " + gameObject.transform.localEulerAngles.z + "]");

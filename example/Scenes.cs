@@ -76,7 +76,9 @@ public static class Scenes
 		{
 			map.cities[i] = City(map.gameObject, CityData.Get(i));
 		}
-		Make("StreetDetails", map.gameObject).AddComponent<DisableMapElementonZoom>().disableAtZoom = 4f;
+		GameObject streets = Make("StreetDetails", map.gameObject);
+		streets.AddComponent<Renderer>();
+		streets.AddComponent<DisableMapElementonZoom>().disableAtZoom = 4f;
 		MapControllerButtons zoom = Make("ZoomButtons", null).AddComponent<MapControllerButtons>();
 		zoom.buttonZoomIn = Button("ZoomIn", zoom.gameObject, "Button.ZoomIn");
 		zoom.buttonZoomOut = Button("ZoomOut", zoom.gameObject, "Button.ZoomOut");

@@ -28,6 +28,7 @@ public static class ChineseLocaleHelper
         List<string> list = new List<string>();
         list.Add("zh_HK");
         list.Add("zh_MO");
+        list.Add("zh_TW");
         list.Add(TRADITIONAL_LOCALE);
         list.Add("zh_Hant");
         list.Add("zh_Hant_HK");

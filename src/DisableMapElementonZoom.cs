@@ -13,14 +13,15 @@ public class DisableMapElementonZoom : MonoBehaviour
 
 	private void Update()
 	{
-		// Hidden at or above disableAtZoom, and visible below it.
+		// Hidden at or above disableAtZoom, and visible below it. Only the renderer is switched:
+		// the object stays active, so Update keeps running and shows it again.
 		if (this.mapMenu.currentZoom >= this.disableAtZoom)
 		{
-			base.gameObject.SetActive(false);
+			base.GetComponent<Renderer>().enabled = false;
 		}
 		else
 		{
-			base.gameObject.SetActive(true);
+			base.GetComponent<Renderer>().enabled = true;
 		}
 	}
 }

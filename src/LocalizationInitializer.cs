@@ -91,7 +91,7 @@ public class LocalizationInitializer : MonoBehaviour
         string locale = GetLanguageLocale();
         if (locale.Contains("zh"))
         {
-            locale = ChineseLocaleHelper.GetAreaIndependentLocale(locale);
+            locale = ChineseLocaleHelper.GetAreaIndependentLocale(GetLanguageLocale(true));
         }
 
         return locale;
@@ -189,14 +189,22 @@ public class LocalizationInitializer : MonoBehaviour
     /// <summary>
     /// Get the local language of the android device.
     /// </summary>
+    /// <param name="withRegion">Whether the script and country follow the language code, as in zh_Hant_TW or zh_HK.</param>
     /// <returns>String language code for the phone language: de, en, fn</returns>
-    public static string GetLanguageLocale()
+    public static string GetLanguageLocale(bool withRegion = false)
     {
         try
         {
             AndroidJavaClass cls_Locale = new AndroidJavaClass("java.util.Locale");
             AndroidJavaObject ojb_Locale = cls_Locale.CallStatic<AndroidJavaObject>("getDefault");
             string sCurrentLang = ojb_Locale.Call<string>("getLanguage");
+
+            if (withRegion)
+            {
+                string script = ojb_Locale.Call<string>("getScript");
+                string country = ojb_Locale.Call<string>("getCountry");
+                sCurrentLang += (script.Length > 0 ? "_" + script : string.Empty) + (country.Length > 0 ? "_" + country : string.Empty);
+            }
 
             return sCurrentLang;
         }

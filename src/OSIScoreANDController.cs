@@ -3,6 +3,11 @@ using System.IO;
 
 public class OSIScoreANDController : OSIScoreBase
 {
+    /// <summary>
+    /// Whether the player asked for the achievements before being signed in: they show once connected.
+    /// </summary>
+    private bool showAchievementsOnConnect;
+
     public OSIScoreANDController()
     {
     }
@@ -25,6 +30,7 @@ public class OSIScoreANDController : OSIScoreBase
 
             if(!ControllerBaseInitialized)
             {
+                GooglePlayConnection.ActionPlayerConnected -= OnPlayerConnected;
                 GooglePlayConnection.ActionPlayerConnected += OnPlayerConnected;
                 GooglePlayConnection.Instance.Connect();
             }
@@ -69,6 +75,7 @@ public class OSIScoreANDController : OSIScoreBase
 
         if(!ControllerBaseInitialized)
         {
+            showAchievementsOnConnect = true;
             TryToConnect(true);
         }
         else
@@ -167,7 +174,11 @@ public class OSIScoreANDController : OSIScoreBase
         DataManager.Instance.settings.ConnectToGoogle = true;
         DataManager.Instance.SaveConfigurationSettings();
 
-        ShowAchievements();
+        if (showAchievementsOnConnect)
+        {
+            showAchievementsOnConnect = false;
+            ShowAchievements();
+        }
     }
 
     private void OnConnectionResult(GooglePlayConnectionResult result)

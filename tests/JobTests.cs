@@ -161,9 +161,12 @@ public class JobTests
 		Play.Do("click ZoomOut", "click ZoomOut", "click ZoomOut");
 		Assert.Equal(3.66f, Object.FindObjectOfType<MapMenu>().currentZoom, 3);
 		Assert.True(hamburg.label.gameObject.activeSelf);
-		Assert.True(Play.Shown("StreetDetails"));
+		Renderer streets = Host.Find<Renderer>("StreetDetails");
+		Assert.True(streets.enabled);
 		Play.Do("click ZoomOut", "click ZoomOut");
-		Assert.False(Play.Shown("StreetDetails"));
+		Assert.False(streets.enabled);
+		Play.Do("click ZoomIn", "click ZoomIn");
+		Assert.True(streets.enabled);
 		hamburg.SetMapPin(true);
 		Assert.True(hamburg.mapPin.activeSelf);
 	}
@@ -232,6 +235,8 @@ public class JobTests
 		});
 		Engine.Reset("Forced");
 		Assert.Equal("de", LanguageManager.Instance.LoadedLanguage);
+		Play.Title("zh-Hant-TW");
+		Assert.Contains("System language: zh-CHT", Play.Log.ToString());
 	}
 
 	[Fact]

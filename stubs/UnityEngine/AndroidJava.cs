@@ -1,6 +1,6 @@
 // Stand-in for Unity's Android Java bridge (no Android device here): only
-// java.util.Locale.getDefault().getLanguage(), answered with this machine's UI language
-// (LANG=de_DE.UTF-8 gives "de").
+// java.util.Locale.getDefault() with getLanguage(), getScript() and getCountry(), answered with this
+// machine's UI culture (LANG=de_DE.UTF-8 gives "de", "" and "DE").
 using System;
 using System.Globalization;
 
@@ -37,12 +37,24 @@ namespace UnityEngine
 			this.className = className;
 		}
 
-		/// <summary>Calls a method: a locale's getLanguage() gives this machine's language code.</summary>
+		/// <summary>
+		/// Calls a method: a locale's getLanguage(), getScript() and getCountry() give the parts of this
+		/// machine's UI culture (zh-Hant-TW gives zh, Hant and TW; a missing part gives "").
+		/// </summary>
 		public T Call<T>(string methodName)
 		{
-			if (this.className == "java.util.Locale" && methodName == "getLanguage" && typeof(T) == typeof(string))
+			if (this.className == "java.util.Locale" && typeof(T) == typeof(string))
 			{
-				return (T)(object)CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+				string[] parts = CultureInfo.CurrentUICulture.Name.Split('-');
+				switch (methodName)
+				{
+					case "getLanguage":
+						return (T)(object)CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+					case "getScript":
+						return (T)(object)(Array.Find(parts, part => part.Length == 4) ?? string.Empty);
+					case "getCountry":
+						return (T)(object)(parts.Length > 1 && parts[parts.Length - 1].Length != 4 ? parts[parts.Length - 1] : string.Empty);
+				}
 			}
 			throw new NotSupportedException(this.className + "." + methodName);
 		}
