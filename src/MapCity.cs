@@ -1,4 +1,3 @@
-using System;
 using SmartLocalization;
 using UnityEngine;
 
@@ -81,8 +80,8 @@ public class MapCity : MapElement
 		this.headquarterDescr.Commit();
 		this.headquarterBubble.SetActive(false);
 		this.citySelectMarker.SetActive(false);
-		this.chooseHeadquarterButton.OnClick += new Action(this.ClickedChooseHeadquarter);
-		this.stateUnlocked.OnClick += new Action(this.Clicked);
+		this.chooseHeadquarterButton.OnClick += this.ClickedChooseHeadquarter;
+		this.stateUnlocked.OnClick += this.Clicked;
 		this.updateElement();
 	}
 
@@ -122,7 +121,7 @@ public class MapCity : MapElement
 		if (DataManager.Instance.playerData.tutorialState == PlayerData.TutorialState.HEADQUARTER)
 		{
 			(this.menuManager as MenuManagerMain).mapInteractionButton.InitWithCenterButton(LanguageManager.Instance.GetTextValue("Button.Confirm"));
-			(this.menuManager as MenuManagerMain).mapInteractionButton.OnCenter = new MapInteractionButton.ButtonCallback(this.ClickedChooseHeadquarter);
+			(this.menuManager as MenuManagerMain).mapInteractionButton.OnCenter = this.ClickedChooseHeadquarter;
 			(this.menuManager as MenuManagerMain).mapInteractionButton.Open();
 		}
 		else

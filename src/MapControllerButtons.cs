@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class MapControllerButtons : MonoBehaviour
@@ -18,14 +17,14 @@ public class MapControllerButtons : MonoBehaviour
 	{
 		// Handlers are added on enable and removed on disable, so repeated enabling never stacks
 		// duplicate zoom handlers.
-		this.buttonZoomIn.OnClickUIItem += new Action<tk2dUIItem>(this.ClickedZoom);
-		this.buttonZoomOut.OnClickUIItem += new Action<tk2dUIItem>(this.ClickedZoom);
+		this.buttonZoomIn.OnClickUIItem += this.ClickedZoom;
+		this.buttonZoomOut.OnClickUIItem += this.ClickedZoom;
 	}
 
 	private void OnDisable()
 	{
-		this.buttonZoomIn.OnClickUIItem -= new Action<tk2dUIItem>(this.ClickedZoom);
-		this.buttonZoomOut.OnClickUIItem -= new Action<tk2dUIItem>(this.ClickedZoom);
+		this.buttonZoomIn.OnClickUIItem -= this.ClickedZoom;
+		this.buttonZoomOut.OnClickUIItem -= this.ClickedZoom;
 	}
 
 	private void ClickedZoom(tk2dUIItem uiItem)

@@ -1,4 +1,3 @@
-using System;
 using SmartLocalization;
 using UnityEngine;
 
@@ -65,22 +64,22 @@ public class MenuSettings : MenuBase
 		this.resolutionLabelLow.text = string.Format(LanguageManager.Instance.GetTextValue("Percent"), 50);
 		this.resolutionLabelMedium.text = string.Format(LanguageManager.Instance.GetTextValue("Percent"), 75);
 		this.resolutionLabelHigh.text = string.Format(LanguageManager.Instance.GetTextValue("Percent"), 100);
-		this.closeButton.OnClick += new Action(this.ClickedClose);
-		this.steeringArrows.OnClick += new Action(this.ArrowsClicked);
-		this.steeringTilt.OnClick += new Action(this.TiltClicked);
-		this.steeringSlider.OnClick += new Action(this.SliderClicked);
-		this.graphicsHigh.OnClick += new Action(this.HighGraphicsClicked);
-		this.graphicsMedium.OnClick += new Action(this.MediumGraphicsClicked);
-		this.graphicsLow.OnClick += new Action(this.LowGraphicsClicked);
-		this.resolutionHigh.OnClick += new Action(this.HighResolutionClicked);
-		this.resolutionMedium.OnClick += new Action(this.MediumResolutionClicked);
-		this.resolutionLow.OnClick += new Action(this.LowResolutionClicked);
-		this.speedKm.OnClick += new Action(this.KmClicked);
-		this.speedMile.OnClick += new Action(this.MileClicked);
-		this.creditsButton.OnClick += new Action(this.CreditsClicked);
+		this.closeButton.OnClick += this.ClickedClose;
+		this.steeringArrows.OnClick += this.ArrowsClicked;
+		this.steeringTilt.OnClick += this.TiltClicked;
+		this.steeringSlider.OnClick += this.SliderClicked;
+		this.graphicsHigh.OnClick += this.HighGraphicsClicked;
+		this.graphicsMedium.OnClick += this.MediumGraphicsClicked;
+		this.graphicsLow.OnClick += this.LowGraphicsClicked;
+		this.resolutionHigh.OnClick += this.HighResolutionClicked;
+		this.resolutionMedium.OnClick += this.MediumResolutionClicked;
+		this.resolutionLow.OnClick += this.LowResolutionClicked;
+		this.speedKm.OnClick += this.KmClicked;
+		this.speedMile.OnClick += this.MileClicked;
+		this.creditsButton.OnClick += this.CreditsClicked;
 		// SaveSettings pushes the analytics events and saves again whenever the menu closes, on
 		// top of the saves in the close, back and drive handlers.
-		base.OnClose += new MenuBase.MenuCallback(this.SaveSettings);
+		base.OnClose += this.SaveSettings;
 		// These run after the handlers are attached, so the buttons show the stored settings as
 		// soon as the menu is set up.
 		this.SetSteeringType();

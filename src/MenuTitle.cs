@@ -42,9 +42,9 @@ public class MenuTitle : MenuBase
 	private void Start()
 	{
 		this.inputField = this.InputProfileName.GetComponentInChildren<InputField>();
-		// Delegate.Combine keeps any validator already attached. A combined delegate returns the
-		// result of the last one invoked, which is this one.
-		this.inputField.onValidateInput = (InputField.OnValidateInput)System.Delegate.Combine(this.inputField.onValidateInput, new InputField.OnValidateInput((string input, int charIndex, char addedChar) => this.OnValidateInput(addedChar)));
+		// += keeps any validator already attached. A combined delegate returns the result of the
+		// last one invoked, which is this one.
+		this.inputField.onValidateInput += (string input, int charIndex, char addedChar) => this.OnValidateInput(addedChar);
 		if (this.InputProfileName.activeSelf)
 		{
 			this.InputProfileName.SetActive(false);
@@ -136,8 +136,8 @@ public class MenuTitle : MenuBase
 		if (text != string.Empty)
 		{
 			this.genericPopup.InitWithLeftRightButtons(LanguageManager.Instance.GetTextValue("Menu.TitleMenu.DeleteProfile.Title"), LanguageManager.Instance.GetTextValue("Menu.TitleMenu.DeleteProfile.Text").Replace("{0}", text), LanguageManager.Instance.GetTextValue("Button.Yes"), LanguageManager.Instance.GetTextValue("Button.No"), false);
-			this.genericPopup.OnLeft = new PopupGenericMenu.PopupCallback(this.DeleteProfile);
-			this.genericPopup.OnRight = new PopupGenericMenu.PopupCallback(this.genericPopup.Close);
+			this.genericPopup.OnLeft = this.DeleteProfile;
+			this.genericPopup.OnRight = this.genericPopup.Close;
 			this.genericPopup.Open();
 		}
 	}
@@ -239,7 +239,7 @@ public class MenuTitle : MenuBase
 	{
 		this.genericPopup.InitWithCenterButton(LanguageManager.Instance.GetTextValue("Notification.ForgotToInsertName.Headline"), LanguageManager.Instance.GetTextValue("Notification.ForgotToInsertName.Message"), LanguageManager.Instance.GetTextValue("Button.Ok"), false);
 		this.genericPopup.Open();
-		this.genericPopup.OnCenter += new PopupGenericMenu.PopupCallback(this.OnCloseForgetName);
+		this.genericPopup.OnCenter += this.OnCloseForgetName;
 	}
 
 	private void OnCloseForgetName()
@@ -251,17 +251,17 @@ public class MenuTitle : MenuBase
 	{
 		this.genericPopup.InitWithCenterButton(LanguageManager.Instance.GetTextValue("Notification.AutomaticName.Headline"), string.Format(LanguageManager.Instance.GetTextValue("Notification.AutomaticName.Message"), name), LanguageManager.Instance.GetTextValue("Button.Ok"), false);
 		this.genericPopup.Open();
-		this.genericPopup.OnCenter += new PopupGenericMenu.PopupCallback(this.genericPopup.Close);
+		this.genericPopup.OnCenter += this.genericPopup.Close;
 	}
 
 	private void LanguageNotSupportedNotification()
 	{
 		this.genericPopup.InitWithLeftRightButtons(LanguageManager.Instance.GetTextValue("Notification.LanguageNotSupported.Headline"), LanguageManager.Instance.GetTextValue("Notification.LanguageNotSupported.Message"), LanguageManager.Instance.GetTextValue("Button.Ok"), LanguageManager.Instance.GetTextValue("Menu.InGameMainMenu.FAQ.Label"), false);
-		this.genericPopup.OnLeft += new PopupGenericMenu.PopupCallback(this.genericPopup.Close);
-		this.genericPopup.OnRight += new PopupGenericMenu.PopupCallback(this.genericPopup.Close);
+		this.genericPopup.OnLeft += this.genericPopup.Close;
+		this.genericPopup.OnRight += this.genericPopup.Close;
 		// The right button closes the popup and then opens the help site, in the order the
 		// handlers were added.
-		this.genericPopup.OnRight += new PopupGenericMenu.PopupCallback(this.OpenHelpWebsite);
+		this.genericPopup.OnRight += this.OpenHelpWebsite;
 		this.genericPopup.Open();
 	}
 
@@ -276,14 +276,14 @@ public class MenuTitle : MenuBase
 		{
 			this.genericPopup.InitWithCenterButton(LanguageManager.Instance.GetTextValue("Notification.GraphicsDowngrade.Headline"), LanguageManager.Instance.GetTextValue("Notification.GraphicsDowngrade.Text"), LanguageManager.Instance.GetTextValue("Button.Ok"), false);
 		}
-		this.genericPopup.OnCenter += new PopupGenericMenu.PopupCallback(this.StartNewGame);
+		this.genericPopup.OnCenter += this.StartNewGame;
 		this.genericPopup.Open();
 	}
 
 	private void GraphicsUpgradeNotification()
 	{
 		this.genericPopup.InitWithCenterButton(LanguageManager.Instance.GetTextValue("Notification.GraphicsUpgrade.Headline"), LanguageManager.Instance.GetTextValue("Notification.GraphicsUpgrade.Text"), LanguageManager.Instance.GetTextValue("Button.Ok"), false);
-		this.genericPopup.OnCenter += new PopupGenericMenu.PopupCallback(this.StartNewGame);
+		this.genericPopup.OnCenter += this.StartNewGame;
 		this.genericPopup.Open();
 	}
 
