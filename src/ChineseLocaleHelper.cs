@@ -25,23 +25,24 @@ public static class ChineseLocaleHelper
     /// </summary>
     static ChineseLocaleHelper()
     {
-        List<string> list = new List<string>();
-        list.Add("zh_HK");
-        list.Add("zh_MO");
-        list.Add("zh_TW");
-        list.Add(TRADITIONAL_LOCALE);
-        list.Add("zh_Hant");
-        list.Add("zh_Hant_HK");
-        list.Add("zh_Hant_MO");
-        list.Add("zh_Hant_TW");
-        traditionalList = list;
+        traditionalList = new List<string>
+        {
+            "zh_HK",
+            "zh_MO",
+            "zh_TW",
+            TRADITIONAL_LOCALE,
+            "zh_Hant",
+            "zh_Hant_HK",
+            "zh_Hant_MO",
+            "zh_Hant_TW"
+        };
     }
 
     /// <summary>
     /// Transforms an incoming locale into either 'simple' or 'traditional' Chinese - in dependence of the incoming locale.
     /// </summary>
     /// <param name="locale">The incoming locale for which the area-independent Chinese locale has to be retrieved.</param>
-    /// <returns>Either the 'simple' or the o'traditional' Chinese language locale.</returns>
+    /// <returns>Either the 'simple' or the 'traditional' Chinese language locale.</returns>
     public static string GetAreaIndependentLocale(string locale)
     {
         string result = SIMPLE_LOCALE;

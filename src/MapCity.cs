@@ -66,13 +66,11 @@ public class MapCity : MapElement
 		base.name = cityData.name;
 		// A null Name gives an empty label. The outline copies and headquarter texts take Name
 		// directly.
-		this.label.text = ((!(cityData.Name == null)) ? cityData.Name : string.Empty);
+		this.label.text = cityData.Name ?? string.Empty;
 		this.label.Commit();
-		tk2dTextMesh[] array = this.labelOutlines;
-		for (int i = 0; i < array.Length; i++)
+		foreach (tk2dTextMesh outline in this.labelOutlines)
 		{
-			tk2dTextMesh tk2dTextMesh = array[i];
-			tk2dTextMesh.text = cityData.Name;
+			outline.text = cityData.Name;
 		}
 		this.headquarterLabel.text = cityData.Name;
 		this.headquarterLabel.Commit();
@@ -219,11 +217,9 @@ public class MapCity : MapElement
 		{
 			this.label.gameObject.SetActive(false);
 		}
-		tk2dTextMesh[] array = this.labelOutlines;
-		for (int i = 0; i < array.Length; i++)
+		foreach (tk2dTextMesh outline in this.labelOutlines)
 		{
-			tk2dTextMesh tk2dTextMesh = array[i];
-			tk2dTextMesh.gameObject.SetActive(this.label.gameObject.active);
+			outline.gameObject.SetActive(this.label.gameObject.active);
 		}
 	}
 
@@ -231,15 +227,12 @@ public class MapCity : MapElement
 	{
 		// In the main menu and truck shop states, labels are hidden on every physics step,
 		// overriding updateLOD.
-		bool flag = this.menuManager.state == MenuManager.MenuState.MENU_MAIN_MENU || this.menuManager.state == MenuManager.MenuState.MENU_TRUCKSHOP || this.menuManager.state == MenuManager.MenuState.MENU_TRUCKSHOP_DETAIL;
-		if (flag)
+		if (this.menuManager.state == MenuManager.MenuState.MENU_MAIN_MENU || this.menuManager.state == MenuManager.MenuState.MENU_TRUCKSHOP || this.menuManager.state == MenuManager.MenuState.MENU_TRUCKSHOP_DETAIL)
 		{
 			this.label.gameObject.SetActive(false);
-			tk2dTextMesh[] array = this.labelOutlines;
-			for (int i = 0; i < array.Length; i++)
+			foreach (tk2dTextMesh outline in this.labelOutlines)
 			{
-				tk2dTextMesh tk2dTextMesh = array[i];
-				tk2dTextMesh.gameObject.SetActive(this.label.gameObject.active);
+				outline.gameObject.SetActive(this.label.gameObject.active);
 			}
 		}
 	}

@@ -150,9 +150,6 @@ public class MenuNewProfile : MenuBase
 	{
         if (this.inputCompanyName.text.Length > 0)
         {
-            MenuManagerMain main = (MenuManagerMain)this.menuManager;
-            
-
             GarageData.BuildHeadquarter(this.headQuarterKandidate);
 
             this.headQuarterKandidate.unlocked = true;
@@ -187,8 +184,7 @@ public class MenuNewProfile : MenuBase
         {
             if (SmartLocalization.LanguageManager.Instance.GetSupportedSystemLanguage() == null)
             {
-                string tmpName = "TruckCompany";
-                this.inputCompanyName.text = tmpName;
+                this.inputCompanyName.text = "TruckCompany";
 
                 this.ClickedContinue();
             }

@@ -113,55 +113,55 @@ public class MenuSettings : MenuBase
 
 	public void ArrowsClicked()
 	{
-		DataManager.Instance.settings.steeringType = global::SettingData.SteeringType.Buttons;
+		DataManager.Instance.settings.steeringType = SettingData.SteeringType.Buttons;
 		this.SetSteeringType();
 	}
 
 	public void TiltClicked()
 	{
-		DataManager.Instance.settings.steeringType = global::SettingData.SteeringType.Gyroscope;
+		DataManager.Instance.settings.steeringType = SettingData.SteeringType.Gyroscope;
 		this.SetSteeringType();
 	}
 
 	public void SliderClicked()
 	{
-		DataManager.Instance.settings.steeringType = global::SettingData.SteeringType.Slider;
+		DataManager.Instance.settings.steeringType = SettingData.SteeringType.Slider;
 		this.SetSteeringType();
 	}
 
 	public void HighGraphicsClicked()
 	{
-		DataManager.Instance.settings.graphicQuality = global::SettingData.GraphicQuality.High;
+		DataManager.Instance.settings.graphicQuality = SettingData.GraphicQuality.High;
 		this.SetGraphicsQuality();
 	}
 
 	public void MediumGraphicsClicked()
 	{
-		DataManager.Instance.settings.graphicQuality = global::SettingData.GraphicQuality.Medium;
+		DataManager.Instance.settings.graphicQuality = SettingData.GraphicQuality.Medium;
 		this.SetGraphicsQuality();
 	}
 
 	public void LowGraphicsClicked()
 	{
-		DataManager.Instance.settings.graphicQuality = global::SettingData.GraphicQuality.Low;
+		DataManager.Instance.settings.graphicQuality = SettingData.GraphicQuality.Low;
 		this.SetGraphicsQuality();
 	}
 
 	public void HighResolutionClicked()
 	{
-		DataManager.Instance.settings.resolution = global::SettingData.Resolution.High;
+		DataManager.Instance.settings.resolution = SettingData.Resolution.High;
 		this.SetResolutionButtons();
 	}
 
 	public void MediumResolutionClicked()
 	{
-		DataManager.Instance.settings.resolution = global::SettingData.Resolution.Medium;
+		DataManager.Instance.settings.resolution = SettingData.Resolution.Medium;
 		this.SetResolutionButtons();
 	}
 
 	public void LowResolutionClicked()
 	{
-		DataManager.Instance.settings.resolution = global::SettingData.Resolution.Low;
+		DataManager.Instance.settings.resolution = SettingData.Resolution.Low;
 		this.SetResolutionButtons();
 	}
 
@@ -187,17 +187,17 @@ public class MenuSettings : MenuBase
 		// A value that matches no case leaves all three sprites unchanged.
 		switch (DataManager.Instance.settings.steeringType)
 		{
-		case global::SettingData.SteeringType.Buttons:
+		case SettingData.SteeringType.Buttons:
 			this.steeringArrows.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
 			this.steeringTilt.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.steeringSlider.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			break;
-		case global::SettingData.SteeringType.Gyroscope:
+		case SettingData.SteeringType.Gyroscope:
 			this.steeringArrows.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.steeringTilt.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
 			this.steeringSlider.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			break;
-		case global::SettingData.SteeringType.Slider:
+		case SettingData.SteeringType.Slider:
 			this.steeringArrows.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.steeringTilt.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.steeringSlider.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
@@ -209,30 +209,27 @@ public class MenuSettings : MenuBase
 	{
 		switch (DataManager.Instance.settings.graphicQuality)
 		{
-		case global::SettingData.GraphicQuality.High:
+		case SettingData.GraphicQuality.High:
 			this.graphicsHigh.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
 			this.graphicsMedium.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.graphicsLow.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			break;
-		case global::SettingData.GraphicQuality.Medium:
+		case SettingData.GraphicQuality.Medium:
 			this.graphicsLow.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.graphicsMedium.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
 			this.graphicsHigh.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			break;
-		case global::SettingData.GraphicQuality.Low:
+		case SettingData.GraphicQuality.Low:
 		{
 			this.graphicsLow.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
 			this.graphicsMedium.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.graphicsHigh.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			// Choosing Low also logs each entry of Screen.resolutions as one "widthxheight" line,
 			// e.g. "1280x720". The setting itself is not affected by this.
-			global::UnityEngine.Resolution[] resolutions = global::UnityEngine.Screen.resolutions;
-			global::UnityEngine.Debug.Log("Supported resolutions:");
-			global::UnityEngine.Resolution[] array = resolutions;
-			for (int i = 0; i < array.Length; i++)
+			Debug.Log("Supported resolutions:");
+			foreach (Resolution resolution in Screen.resolutions)
 			{
-				global::UnityEngine.Resolution resolution = array[i];
-				global::UnityEngine.Debug.Log(resolution.width + "x" + resolution.height);
+				Debug.Log(resolution.width + "x" + resolution.height);
 			}
 			break;
 		}
@@ -245,17 +242,17 @@ public class MenuSettings : MenuBase
 		// Low, Medium and High.
 		switch (DataManager.Instance.settings.resolution)
 		{
-		case global::SettingData.Resolution.High:
+		case SettingData.Resolution.High:
 			this.resolutionHigh.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
 			this.resolutionMedium.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.resolutionLow.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			break;
-		case global::SettingData.Resolution.Medium:
+		case SettingData.Resolution.Medium:
 			this.resolutionLow.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.resolutionMedium.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
 			this.resolutionHigh.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			break;
-		case global::SettingData.Resolution.Low:
+		case SettingData.Resolution.Low:
 			this.resolutionLow.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_SELECTED);
 			this.resolutionMedium.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
 			this.resolutionHigh.GetComponent<tk2dSprite>().SetSprite(MenuSettings.ID_ARROW_NORMAL);
@@ -289,6 +286,6 @@ public class MenuSettings : MenuBase
 
 	public void OpenFacebookPage()
 	{
-		global::UnityEngine.Application.OpenURL("https://www.facebook.com/ExampleGamePage");
+		Application.OpenURL("https://www.facebook.com/ExampleGamePage");
 	}
 }

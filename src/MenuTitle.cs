@@ -1,5 +1,6 @@
 using System;
 using SmartLocalization;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -53,10 +54,8 @@ public class MenuTitle : MenuBase
 		if (DebugHelper.IsPresentationBuild)
 		{
 			this.closeButton.gameObject.SetActive(false);
-			MenuTitle.ProfileButton[] array = this.profileButtons;
-			for (int i = 0; i < array.Length; i++)
+			foreach (MenuTitle.ProfileButton profileButton in this.profileButtons)
 			{
-				MenuTitle.ProfileButton profileButton = array[i];
 				profileButton.DeleteButton.gameObject.SetActive(false);
 			}
 		}
@@ -210,7 +209,7 @@ public class MenuTitle : MenuBase
 				this.GraphicsDowngradeNotification(false);
 				break;
 			case DeviceSpecs.DevicePerformance.high:
-				if (DataManager.Instance.settings.graphicQuality != global::SettingData.GraphicQuality.High)
+				if (DataManager.Instance.settings.graphicQuality != SettingData.GraphicQuality.High)
 				{
 					this.GraphicsUpgradeNotification();
 				}
@@ -297,10 +296,8 @@ public class MenuTitle : MenuBase
 	{
 		// The name input is visible exactly when the profile and delete buttons are hidden.
 		this.InputProfileName.SetActive(!active);
-		MenuTitle.ProfileButton[] array = this.profileButtons;
-		for (int i = 0; i < array.Length; i++)
+		foreach (MenuTitle.ProfileButton profileButton in this.profileButtons)
 		{
-			MenuTitle.ProfileButton profileButton = array[i];
 			profileButton.Button.gameObject.SetActive(active);
 			profileButton.DeleteButton.gameObject.SetActive(active);
 		}
@@ -341,8 +338,8 @@ public class MenuTitle : MenuBase
 	private char OnValidateInput(char charToValidate)
 	{
 		string input = charToValidate.ToString();
-		global::System.Text.RegularExpressions.Regex regex = new global::System.Text.RegularExpressions.Regex("[ὠ-ὤ]|[✂-➰]|[Ὠ-Ὤ]|[ἰ-ὰ]|[☀-⛿]");
-		global::System.Text.RegularExpressions.Match match = regex.Match(input);
+		Regex regex = new Regex("[ὠ-ὤ]|[✂-➰]|[Ὠ-Ὤ]|[ἰ-ὰ]|[☀-⛿]");
+		Match match = regex.Match(input);
 		if (match.Success)
 		{
 			// A character in any of the listed ranges becomes a space. Every other character
