@@ -66,15 +66,15 @@ public static class IAPDB
 
 	};
 
-	public static IIDs ResolveSKUtoIID(string iID)
+	public static IIDs ResolveSKUtoIID(string sku)
     {
         Debug.Log("[DBGID_23] IAPDB::GetFromServiceID()");
 
 		foreach (KeyValuePair<IIDs, IAPData> kvp in IAPS)
 		{
-            Debug.Log("[DBGID_23] IAPDB::GetFromServiceID() -> IID: " + iID + " SKU: " + kvp.Value.StoreSKU);
+            Debug.Log("[DBGID_23] IAPDB::GetFromServiceID() -> IID: " + sku + " SKU: " + kvp.Value.StoreSKU);
 
-            if (kvp.Value.StoreSKU.Equals(iID))
+            if (kvp.Value.StoreSKU.Equals(sku))
 			{
                 Debug.Log("[DBGID_23] IAPDB::GetFromServiceID() -> ID found");
 

@@ -196,13 +196,13 @@ public class LocalizationInitializer : MonoBehaviour
         try
         {
             AndroidJavaClass cls_Locale = new AndroidJavaClass("java.util.Locale");
-            AndroidJavaObject ojb_Locale = cls_Locale.CallStatic<AndroidJavaObject>("getDefault");
-            string sCurrentLang = ojb_Locale.Call<string>("getLanguage");
+            AndroidJavaObject obj_Locale = cls_Locale.CallStatic<AndroidJavaObject>("getDefault");
+            string sCurrentLang = obj_Locale.Call<string>("getLanguage");
 
             if (withRegion)
             {
-                string script = ojb_Locale.Call<string>("getScript");
-                string country = ojb_Locale.Call<string>("getCountry");
+                string script = obj_Locale.Call<string>("getScript");
+                string country = obj_Locale.Call<string>("getCountry");
                 sCurrentLang += (script.Length > 0 ? "_" + script : string.Empty) + (country.Length > 0 ? "_" + country : string.Empty);
             }
 

@@ -100,7 +100,7 @@ public class MapCity : MapElement
 		// These casts require the menu manager to be a MenuManagerMain. With any other type, "as"
 		// yields null and the member access throws.
 		MenuManagerMain menuManagerMain = this.menuManager as MenuManagerMain;
-		menuManagerMain.newProfileMenu.HeadQuarterKandidate = this;
+		menuManagerMain.newProfileMenu.HeadquarterCandidate = this;
 		// The tutorial state leaves HEADQUARTER before Deselect runs, so Deselect no longer closes
 		// the interaction button. That is why it is closed explicitly next.
 		DataManager.Instance.playerData.tutorialState = PlayerData.TutorialState.PROFILE;

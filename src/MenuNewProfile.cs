@@ -44,29 +44,29 @@ public class MenuNewProfile : MenuBase
 	/// <summary>
 	/// Holds the city candidate which quality as HQ.
 	/// </summary>
-	private CityData headQuarterKandidate;
+	private CityData headquarterCandidate;
 
 	/// <summary>
 	/// The pin of the city which is the current HQ candidate.
 	/// </summary>
-	private MapCity headQuarterKanidatePin;
+	private MapCity headquarterCandidatePin;
 
 	/// <summary>
 	/// Gets or sets the city candidate which quality as HQ.
 	/// </summary>
-	public MapCity HeadQuarterKandidate
+	public MapCity HeadquarterCandidate
 	{
 		get
 		{
-			return this.headQuarterKanidatePin;
+			return this.headquarterCandidatePin;
 		}
 
 		set
 		{
 			if (value != null)
 			{
-				this.headQuarterKandidate = value.data;
-				this.headQuarterKanidatePin = value;
+				this.headquarterCandidate = value.data;
+				this.headquarterCandidatePin = value;
 			}
 		}
 	}
@@ -81,7 +81,7 @@ public class MenuNewProfile : MenuBase
 		this.continueButton.OnClick += this.ClickedContinue;
 		this.suggest.OnClick += this.ClickedSuggest;
 		this.menuType = MenuBase.MenuType.RIGHTSIDE;
-		mapViewer.SetCameraTarget(this.headQuarterKanidatePin.position);
+		mapViewer.SetCameraTarget(this.headquarterCandidatePin.position);
 	}
 
 	/// <summary>
@@ -150,14 +150,14 @@ public class MenuNewProfile : MenuBase
 	{
         if (this.inputCompanyName.text.Length > 0)
         {
-            GarageData.BuildHeadquarter(this.headQuarterKandidate);
+            GarageData.BuildHeadquarter(this.headquarterCandidate);
 
-            this.headQuarterKandidate.unlocked = true;
-            DataManager.Instance.playerData.truckPosition = new Vector3(this.headQuarterKandidate.position.x, 0, this.headQuarterKandidate.position.y);
+            this.headquarterCandidate.unlocked = true;
+            DataManager.Instance.playerData.truckPosition = new Vector3(this.headquarterCandidate.position.x, 0, this.headquarterCandidate.position.y);
 
             LoadingManager.Instance.currentState = LoadingManager.LoadState.STREETMAP;
             DataManager.Instance.playerData.isInGarage = true;
-            DataManager.Instance.playerData.currentCity = this.headQuarterKandidate;
+            DataManager.Instance.playerData.currentCity = this.headquarterCandidate;
             
             PlayerData.CreateProfile(this.inputCompanyName.text);
 
@@ -202,8 +202,8 @@ public class MenuNewProfile : MenuBase
 	{
 		if (this.menuManager.state == this.menuState)
 		{
-			this.headQuarterKandidate = null;
-			this.headQuarterKanidatePin = null;
+			this.headquarterCandidate = null;
+			this.headquarterCandidatePin = null;
 			DataManager.Instance.playerData.tutorialState = PlayerData.TutorialState.HEADQUARTER;
 			this.menuManager.OpenMenu(MenuManager.MenuState.MENU_CHOOSE_HEADQUARTER, true);
 		}

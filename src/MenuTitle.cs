@@ -69,13 +69,13 @@ public class MenuTitle : MenuBase
 		}
 		// True when at least one slot has a saved name. The license menu is shown only when every
 		// slot is empty.
-		bool flag = false;
+		bool anyProfileSaved = false;
 		for (int j = 0; j < this.profileButtons.Length; j++)
 		{
-			string str = DataManager.Instance.CheckForProfileName(this.profileButtons[j].Button.ProfileNumber);
-			flag |= (str != string.Empty);
+			string profileName = DataManager.Instance.CheckForProfileName(this.profileButtons[j].Button.ProfileNumber);
+			anyProfileSaved |= (profileName != string.Empty);
 		}
-		if (!flag)
+		if (!anyProfileSaved)
 		{
 			this.menuLicense.gameObject.SetActive(true);
 		}

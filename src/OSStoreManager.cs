@@ -105,13 +105,13 @@ public class OSStoreManager : MonoBehaviour
               // was the first purchase?
               DataManager.Instance.playerData.firstIAP = true;
 
-              Int64 tTimeInMinutes = (int)(UnbiasedTime.Instance.Now().Subtract(new DateTime(1970, 1, 1)).TotalSeconds) - DataManager.Instance.playerData.dateCreated;
-              string sTimeInMinutes = AnalyticsIntegration.ResolveNiceTime(tTimeInMinutes);
+              Int64 tTimeInSeconds = (int)(UnbiasedTime.Instance.Now().Subtract(new DateTime(1970, 1, 1)).TotalSeconds) - DataManager.Instance.playerData.dateCreated;
+              string sNiceTime = AnalyticsIntegration.ResolveNiceTime(tTimeInSeconds);
 
-              Debug.LogWarning("#### --> time " + tTimeInMinutes);
-              Debug.LogWarning("#### --> nice time " + sTimeInMinutes);
+              Debug.LogWarning("#### --> time " + tTimeInSeconds);
+              Debug.LogWarning("#### --> nice time " + sNiceTime);
 
-              AnalyticsIntegration.PushEvent("Transaction Flow", "First-Time Money Spend (Time)", sTimeInMinutes, 0);
+              AnalyticsIntegration.PushEvent("Transaction Flow", "First-Time Money Spend (Time)", sNiceTime, 0);
               AnalyticsIntegration.PushEvent("Transaction Flow", "First-Time Money Spend (Type)", IAPDB.IAPS[tiID].Description, 0);
 
               AnalyticsIntegration.PushEvent("Transaction Flow", "Unique Purchase Amount", "One Package", 0);
@@ -124,10 +124,10 @@ public class OSStoreManager : MonoBehaviour
 
                   DataManager.Instance.playerData.secondIAP = true;
 
-                  Int64 tTimeInMinutes = (int)UnbiasedTime.Instance.Now().Subtract(new DateTime(1970, 1, 1)).TotalSeconds - DataManager.Instance.playerData.dateCreated;
-                  string sTimeInMinutes = AnalyticsIntegration.ResolveNiceTime(tTimeInMinutes);
+                  Int64 tTimeInSeconds = (int)UnbiasedTime.Instance.Now().Subtract(new DateTime(1970, 1, 1)).TotalSeconds - DataManager.Instance.playerData.dateCreated;
+                  string sNiceTime = AnalyticsIntegration.ResolveNiceTime(tTimeInSeconds);
 
-                  AnalyticsIntegration.PushEvent("Transaction Flow", "Second-Time Money Spend (Time)", sTimeInMinutes, 0);
+                  AnalyticsIntegration.PushEvent("Transaction Flow", "Second-Time Money Spend (Time)", sNiceTime, 0);
                   AnalyticsIntegration.PushEvent("Transaction Flow", "Second-Time Money Spend (Type)", IAPDB.IAPS[tiID].Description, 0);
                   AnalyticsIntegration.PushEvent("Transaction Flow", "Unique Purchase Amount", "Two Packages", 0);
               }
